@@ -1,0 +1,37 @@
+using UnityEngine;
+
+/// <summary>
+/// Spins the object about its vertical axis while it is dragged.
+/// </summary>
+public class MoveCameraTouch: MonoBehaviour {
+	
+	private Vector3 screenPoint;
+	private Vector3 offset;
+	
+	// Use this for initialization
+	void Start () {
+	}
+
+	void OnMouseDown()
+	{
+		screenPoint = Camera.main.WorldToScreenPoint(gameObject.transform.position);
+		// Keeps the grab offset so the drag is measured from where the press landed, at the
+		// object's screen depth.
+		offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
+		Debug.Log ("OnMouseDown");
+	}
+	
+	void OnMouseDrag()
+	{
+		Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);	
+		Debug.Log ("OnMouseDrag");
+		Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
+		
+		// Turns by the dragged world x times -0.5 each frame, so the spin rate grows with distance
+		// from the world origin, not only with drag distance.
+		transform.Rotate(0f,curPosition.x * -0.5f,0f); 
+	}
+
+
+		
+}
