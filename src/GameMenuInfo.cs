@@ -352,7 +352,7 @@ public class GameMenuInfo : MonoBehaviour, WebServiceInterface {
             CameraController.weapon = false;
             GameController.getInstance().setisWin(false);
             // Tells the main menu to open on the level list after a win.
-            MainMenu.ScreenShowGameLevels = true;
+            MainMenucopia.ScreenShowGameLevels = true;
             if (GameDataCloud.getInstance().getConfigurationSoundActive() == 1) {
                 if (gamemusicmenu != null) {
                     gamemusicmenu.audio.Play();
