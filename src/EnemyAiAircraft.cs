@@ -245,12 +245,12 @@ public class EnemyAiAircraft : MonoBehaviour
 	
 	 void OnCollisionTriggerEnter (GameObject c) {
 	 	// Hitting terrain or the player destroys the plane at once. It gets no score and no kill
-	 	// counter.
+	 	// counter; a wreck already falling stays until EnemyDestroy counts its kill.
 	 	if(c.gameObject.name.Equals("Terrain")) {
 			var bullet1 = Instantiate(GEUpwardExplosion, transform.position, transform.rotation) as GameObject;
 		    // The explosion removes itself after 5 seconds.
 		    Destroy(bullet1.gameObject, 5f);
-            Destroy(this.gameObject);
+            if(!death) Destroy(this.gameObject);
 	 	}
 	 
 	 	if(c.gameObject.tag.Equals("Player") || c.gameObject.tag.Equals("PlayerAircraft")) {

@@ -103,6 +103,7 @@ public class GameMenuInfo : MonoBehaviour, WebServiceInterface {
         // menu.
         if (Input.GetKeyDown(KeyCode.Escape)) {
             if (ShowScreenMenu) {
+                Time.timeScale = 1;
                 GameMenuInfo.ShowMenu = false;
                 ShowScreenMenu = false;
                 Application.LoadLevel("SceneMainv2");
@@ -351,6 +352,7 @@ public class GameMenuInfo : MonoBehaviour, WebServiceInterface {
             GameController.getInstance().setPlayerlife(1f);
             CameraController.weapon = false;
             GameController.getInstance().setisWin(false);
+            GameController.getInstance().setScore(0);
             // Tells the main menu to open on the level list after a win.
             MainMenucopia.ScreenShowGameLevels = true;
             if (GameDataCloud.getInstance().getConfigurationSoundActive() == 1) {

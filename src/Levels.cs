@@ -79,6 +79,7 @@ public class Levels : MonoBehaviour {
 		gGameController.setPlayerlifestart(1);
 		gGameController.setGameOver(false);
 		gGameController.setisWin(false);
+		gGameController.setGamePause(false);
 		gGameController.setEnemy1deathaircraft(true);
 		gGameController.setEnemy2deathaircraft(true);
 		gGameController.setEnemy3deathaircraft(true);

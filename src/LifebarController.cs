@@ -4,11 +4,11 @@ public class LifebarController : MonoBehaviour {
     
     public Texture2D bgImage;
     public Texture2D fgImage;
-	private float with;
+	private float with = 256;
 	
 	static public float playerEnergy = 1.0f;
 	
-	void OnAwake () {
+	void Awake () {
 		playerEnergy = 1.0f;
 	}
 	

@@ -207,8 +207,8 @@ public class MainMenucopia : MonoBehaviour {
 		if(!loadlevel)
 		{
 			loadlevel=true;
-			// Levels map in pairs to scenes: 1-2 to Scene1, 3-4 to Scene2, 5-6 to Scene3. Levels
-			// 7, 8 and any other value fall back to Scene1.
+			// Levels map in pairs to scenes: 1-2 to Scene1, 3-4 to Scene2, 5-6 to Scene3, 7-8 to
+			// Scene4. Any other value falls back to Scene1.
 			switch (GameController.getInstance().getGamelevelselected())
 			{
 				case 1:
@@ -228,6 +228,10 @@ public class MainMenucopia : MonoBehaviour {
 				break;
 				case 6:
 				Application.LoadLevel("Scene3");
+				break;
+				case 7:
+				case 8:
+				Application.LoadLevel("Scene4");
 				break;
 				default:
 				Application.LoadLevel("Scene1");

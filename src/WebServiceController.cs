@@ -88,9 +88,10 @@ public class WebServiceController : MonoBehaviour {
 			request.Content=FormRanking();
 		}
 		Task<HttpResponseMessage> task = httpClient.SendAsync(request);
-		while(!task.IsCompleted){
+		//Como una peticion web de Unity: la respuesta llega en un frame posterior, nunca dentro del envio
+		do{
 			yield return null;
-		}
+		}while(!task.IsCompleted);
 		int status = 0;
 		string body = string.Empty;
 		if(task.Status==TaskStatus.RanToCompletion){

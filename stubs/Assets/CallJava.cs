@@ -64,6 +64,7 @@ public class CallJava : MonoBehaviour {
 	public void SendMultiplayerQuickGameStart() {
 		ClearMatch();
 		pointsSentToRival = null;
+		GameMultiplayer.getInstance().getPlayerOwnerUser().setPlayer_score(0);
 		matchRequested = true;
 		matchStart = Time.time;
 	}
@@ -82,7 +83,6 @@ public class CallJava : MonoBehaviour {
 		match.setGCMultiplayer(false);
 		match.setGCMultiplayerFinish(false);
 		match.setGCMultiplayerTime(0);
-		match.getPlayerOwnerUser().setPlayer_score(0);
 		match.setPlayerRival(new ObjectPlayer(null, null, 0));
 	}
 
