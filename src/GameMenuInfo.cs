@@ -209,6 +209,7 @@ public class GameMenuInfo : MonoBehaviour, WebServiceInterface {
         if (GUI.Button(new Rect(0, 0, 315 * 1f, 212 * 1f), "Menu", GuiStyleGameMenuButton)) {
             GameMenuInfo.ShowMenu = false;
             ShowScreenMenu = false;
+            GameController.getInstance().setGameOver(false);
             // The score is cleared so the next level starts from zero. It has already been added
             // to the saved total by SaveDataUser.
             GameController.getInstance().setScore(0);
@@ -352,7 +353,6 @@ public class GameMenuInfo : MonoBehaviour, WebServiceInterface {
             GameController.getInstance().setPlayerlife(1f);
             CameraController.weapon = false;
             GameController.getInstance().setisWin(false);
-            GameController.getInstance().setScore(0);
             // Tells the main menu to open on the level list after a win.
             MainMenucopia.ScreenShowGameLevels = true;
             if (GameDataCloud.getInstance().getConfigurationSoundActive() == 1) {

@@ -80,6 +80,7 @@ public class Levels : MonoBehaviour {
 		gGameController.setGameOver(false);
 		gGameController.setisWin(false);
 		gGameController.setGamePause(false);
+		gGameController.setScore(0);
 		gGameController.setEnemy1deathaircraft(true);
 		gGameController.setEnemy2deathaircraft(true);
 		gGameController.setEnemy3deathaircraft(true);

@@ -128,19 +128,26 @@ public class LevelTests : World {
 		Assert.Equal(150, GameDataCloud.getInstance().getScore());
 	}
 
-	// The score a level adds to the saved score is counted once: after a win and Menu, the next level starts at 0.
+	// Leaving a level, lost (its Menu) or by the pause menu's Exit, leaves the next start with its controls and no score.
 	[Fact]
-	public void NextLevelAfterAWinStartsWithNoScore() {
+	public void LeavingALevelLeavesTheNextStartClean() {
 		StartLevel();
-		game.setScore(300);
-		game.setEnemytotaldeath(3);
-		StandIn.Step();
-		StandIn.MouseDown(new Vector2(900, 800));
-		Assert.Equal(300, GameDataCloud.getInstance().getScore());
-		StandIn.LoadScene("Scene1");
-		StandIn.Step();
-		Assert.Contains("Score: 0", Drawn());
+		game.setScore(150);
 		Crash();
-		Assert.Equal(300, GameDataCloud.getInstance().getScore());
+		StandIn.MouseDown(new Vector2(1700, 800));
+		Assert.Equal("SceneMainv2", Application.loadedLevelName);
+		StartsClean();
+		game.setScore(100);
+		StandIn.Press(KeyCode.Escape);
+		Assert.True(StandIn.ClickButton("Exit"));
+		StartsClean();
+		Assert.Equal(150, GameDataCloud.getInstance().getScore());
+	}
+
+	static void StartsClean() {
+		StandIn.LoadScene("Scene1");
+		StandIn.Step(2);
+		Assert.Contains("Score: 0|", Drawn());
+		Assert.Contains("ButtonShoot", Drawn());
 	}
 }
