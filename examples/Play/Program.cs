@@ -1,6 +1,7 @@
-// The start: the engine host's part. It sets the platform, the screen and the PlayerPrefs file, builds the main
-// menu, then takes the player's input as lines on standard input (click NAME, button TEXT, hold KEY SECONDS,
-// press KEY, wait SECONDS, quit) and prints after each what the screen shows.
+// The start: the engine host's part. It sets the platform, the screen and the PlayerPrefs file, builds the first
+// scene (--scene, SceneMainv2 by default), then takes the player's input as lines on standard input (click NAME,
+// button TEXT, type NAME TEXT, select NAME INDEX, hold KEY SECONDS, press KEY, touch X Y, stick X Y, wait SECONDS,
+// quit) and prints after each what the screen shows.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -13,26 +14,28 @@ public static class Program {
 	public static void Main(string[] args) {
 		RuntimePlatform platform = RuntimePlatform.WindowsPlayer;
 		string prefs = "play.prefs";
+		string scene = "SceneMainv2";
 		for (int i = 0; i + 1 < args.Length; i += 2) {
 			if (args[i] == "--platform") platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), args[i + 1]);
 			if (args[i] == "--prefs") prefs = args[i + 1];
+			if (args[i] == "--scene") scene = args[i + 1];
 		}
 		StandIn.PrefsPath = prefs;
 		StandIn.Reset();
 		StandIn.Platform = platform;
 		StandIn.SetScreen(1920, 1080);
 		Scenes.Register();
-		StandIn.LoadScene("SceneMainv2");
+		StandIn.LoadScene(scene);
 		StandIn.Step();
 		Show();
 		string line;
 		while ((line = Console.ReadLine()) != null && line.Trim() != "quit") {
 			if (line.Trim() == "") continue;
 			Console.WriteLine("> " + line.Trim());
-			string scene = Application.loadedLevelName;
+			string shown = Application.loadedLevelName;
 			string error = Run(line.Trim());
 			// A new scene is drawn once before it is shown.
-			if (Application.loadedLevelName != scene) StandIn.Step();
+			if (Application.loadedLevelName != shown) StandIn.Step();
 			if (error != null) Console.WriteLine(error);
 			else Show();
 			if (StandIn.QuitCalled) {
@@ -48,18 +51,43 @@ public static class Program {
 		string rest = words.Length > 1 ? words[1].Trim() : "";
 		string[] args = rest.Split(' ');
 		KeyCode key;
-		float seconds;
+		float seconds, x, y;
+		int index;
 		switch (words[0]) {
 		case "click":
-			GameObject go = StandIn.Objects.Where(g => g.name == rest).OrderBy(g => !g.activeInHierarchy).FirstOrDefault();
+			GameObject go = StandIn.Objects.Where(g => g.name == rest).OrderBy(g => !g.activeInHierarchy || !Shown(g.transform)).FirstOrDefault();
 			if (go == null) return "unknown object: " + rest;
-			if (!go.activeInHierarchy) return "not shown (inactive): " + rest;
+			if (!go.activeInHierarchy || !Shown(go.transform)) return "not shown: " + rest;
 			StandIn.Click(go);
+			StandIn.Step();
+			return null;
+		case "type":
+			dfTextbox textbox = Control<dfTextbox>(args[0]);
+			if (args.Length < 2 || textbox == null) return "usage: type NAME TEXT (NAME: a text box on screen)";
+			textbox.Text = rest.Substring(args[0].Length).Trim();
+			return null;
+		case "select":
+			dfDropdown dropdown = Control<dfDropdown>(args[0]);
+			if (args.Length != 2 || dropdown == null || !int.TryParse(args[1], out index)) return "usage: select NAME INDEX (NAME: a drop-down list on screen)";
+			dropdown.SelectedIndex = index;
+			return null;
+		case "touch":
+			if (args.Length != 2 || !Number(args[0], out x) || !Number(args[1], out y)) return "usage: touch X Y";
+			StandIn.SetTouches(new Touch { position = new Vector2(x, y) });
+			StandIn.Step();
+			StandIn.SetTouches();
+			return null;
+		case "stick":
+			UMJDemo_Joystick stick = Control<UMJDemo_Joystick>("LeftJoystick");
+			if (args.Length != 2 || !Number(args[0], out x) || !Number(args[1], out y)) return "usage: stick X Y";
+			if (stick == null) return "no joystick on screen";
+			stick.JSK_DirectionNormalized = new Vector2(x, y).normalized;
+			stick.JSK_TouchForce = x == 0 && y == 0 ? 0 : 100;
 			StandIn.Step();
 			return null;
 		case "button":
 			// A tap on the button of that text drawn last (on top) in the last frame.
-			Drawn drawn = StandIn.Drawn.LastOrDefault(d => d.Kind == "Button" && d.Text == rest);
+			Drawn drawn = StandIn.Drawn.LastOrDefault(d => d.Kind == "Button" && d.Text.Trim() == rest);
 			if (drawn == null) return "no button on screen: " + rest;
 			StandIn.MouseDown(new Vector2(drawn.Rect.x + drawn.Rect.width / 2, drawn.Rect.y + drawn.Rect.height / 2));
 			StandIn.Step();
@@ -82,8 +110,18 @@ public static class Program {
 		return "unknown command: " + line;
 	}
 
+	static bool Number(string text, out float value) {
+		return float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value);
+	}
+
 	static bool Seconds(string text, out float seconds) {
-		return float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds) && seconds >= 0;
+		return Number(text, out seconds) && seconds >= 0;
+	}
+
+	// The component T of the object NAME on screen, or null.
+	static T Control<T>(string name) where T : Component {
+		GameObject go = StandIn.Objects.FirstOrDefault(g => g.name == name && g.activeInHierarchy && Shown(g.transform) && g.GetComponent<T>() != null);
+		return go == null ? null : go.GetComponent<T>();
 	}
 
 	// What the last frame drew with IMGUI, the dfGUI labels and buttons on screen, the scene and the new log lines.

@@ -1,6 +1,7 @@
-// The scenes that the start builds, as the Unity editor holds them: the main menu (SceneMainv2) and the scene of
-// levels 1 and 2 (Scene1). Only the objects, components and references that the game's code uses are here; the
-// art is blank placeholders.
+// The scenes that the start builds, as the Unity editor holds them: the two main menus (SceneMainv2 with dfGUI,
+// SceneMain with IMGUI), the scenes of levels 1-6 (Scene1, Scene2, Scene3), the tutorial (SceneTutorial) and the
+// quick match (SceneGameMultiplayer). Only the objects, components and references that the game's code uses are
+// here; the art is blank placeholders. Scene4 (levels 7-8, the full game's) and SceneShipyard are not built.
 using System;
 using UnityEngine;
 using Action = MenuController.ActionButton;
@@ -8,7 +9,12 @@ using Action = MenuController.ActionButton;
 public static class Scenes {
 	public static void Register() {
 		StandIn.RegisterScene("SceneMainv2", MainMenu);
-		StandIn.RegisterScene("Scene1", Level);
+		StandIn.RegisterScene("SceneMain", IMGUIMainMenu);
+		StandIn.RegisterScene("Scene1", () => Level(1));
+		StandIn.RegisterScene("Scene2", () => Level(1, 4, 5));
+		StandIn.RegisterScene("Scene3", () => Level(1, 6));
+		StandIn.RegisterScene("SceneTutorial", Tutorial);
+		StandIn.RegisterScene("SceneGameMultiplayer", Multiplayer);
 	}
 
 	// A scene object with a name, a parent and a tag (null for none) and these components.
@@ -85,11 +91,16 @@ public static class Scenes {
 		return go;
 	}
 
-	static void MainMenu() {
+	// What the first menu makes and the later scenes keep: the menu music, the Android side and the analytics.
+	static void KeptObjects() {
 		GameObject music = Kept("Game Music", typeof(AudioSource));
 		if (music != null) music.audio.Play();
 		Kept("GameCenterAndroid", typeof(CallJava));
 		Kept("GoogleAnalytics", typeof(GoogleAnalytics));
+	}
+
+	static void MainMenu() {
+		KeptObjects();
 		GameObject aircraftSpot = Make("GEInstantiateAircraft", null, null);
 
 		GameObject camera = At(Make("Main Camera", null, "MainCamera", typeof(Camera), typeof(AudioListener), typeof(ShipyardCamera)), 0, 3, -12);
@@ -213,6 +224,19 @@ public static class Scenes {
 		Inactive(r.PanelaAlertFacebook);
 	}
 
+	// The IMGUI main menu: MainMenucopia with its skins (on Android it offers Google Play and the quick match).
+	static void IMGUIMainMenu() {
+		KeptObjects();
+		MainMenucopia menu = Make("Main Camera", null, "MainCamera", typeof(Camera), typeof(AudioListener), typeof(MainMenucopia)).GetComponent<MainMenucopia>();
+		menu.guiskinmain = new GUISkin();
+		menu.guiskinmainloadlevel = new GUISkin();
+		menu.guiskinmainloadlevelblock = new GUISkin();
+		menu.GuiSkinGoogleSignIn = new GUISkin();
+		menu.GuiSkinGoogleSignOut = new GUISkin();
+		menu.GuiSkinLabelLoad = new GUISkin();
+		menu.TextureGameMenuBackground = Blank("GameMenuBackground");
+	}
+
 	static dfButton SettingsButton(string name, GameObject parent, string text, string sprite, MenuConfigurationController.ActionButton action) {
 		dfButton button = Button(name, parent, text);
 		button.BackgroundSprite = sprite;
@@ -247,10 +271,10 @@ public static class Scenes {
 		Set(references, "LabelOnlyAvailableFull", Label(prefix + "LabelOnlyAvailableFull", parent, "Only in the full version"));
 	}
 
-	static void Level() {
-		GameObject gui = Make("GUI", null, null);
-		Levels levels = gui.AddComponent<Levels>();
-		GameMenuInfo info = gui.AddComponent<GameMenuInfo>();
+	// A level of the single player game with the prefabs of these enemy types (Levels' geEnemyNAircraft).
+	static void Level(params int[] enemyTypes) {
+		Levels levels = Flight(false);
+		GameMenuInfo info = levels.gameObject.AddComponent<GameMenuInfo>();
 		info.ScoreStyle = new GUISkin();
 		info.GuiSkinGameMenuButton = new GUISkin();
 		info.GuiSkinGameMenuLabel = new GUISkin();
@@ -262,7 +286,7 @@ public static class Scenes {
 		info.PanelJoystick = Make<dfPanel>("PanelJoystick", null);
 		Make("LeftJoystick", info.PanelJoystick.gameObject, null, typeof(UMJDemo_Joystick));
 
-		// Where the player starts and the enemies appear: a for levels 1, b for level 2, enemies ahead facing the player.
+		// Where the player starts and the enemies appear: a for the odd levels, b for the even ones, enemies ahead facing the player.
 		At(Make("playerstartpositiona", null, "playerstartpositiona"), 0, 100, 0);
 		At(Make("playerstartpositionb", null, "playerstartpositionb"), 0, 120, 0);
 		foreach (float z in new float[] { 800, 1200 }) At(Make("enemy1positiona", null, "enemy1positiona"), 0, 100, z, 180);
@@ -273,31 +297,87 @@ public static class Scenes {
 		// ten seconds before it reaches it.
 		BoxCollider terrain = At(Make("Terrain", null, null, typeof(BoxCollider)), 0, -1000, 0).GetComponent<BoxCollider>();
 		terrain.size = new Vector3(20000, 1000, 20000);
-
-		levels.daySkybox = levels.nightSkybox = levels.dawnDuskSkybox = new Material();
 		levels.GEWaterDay = levels.GEWaterNight = Prefab(Make("GEWater", null, null));
 		levels.GEOceanEasy = levels.GEOceanMedium = levels.GEOceanHard = levels.GEOceanStorm = Prefab(Make("GEOcean", null, null));
-		GameObject upward = Prefab(Make("GEUpwardExplosion", null, null, typeof(ParticleSystem)));
-		GameObject chunk = Prefab(Make("GEExplosionChuck", null, null, typeof(ParticleSystem)));
-		GameObject splash = Prefab(Make("GEWaterExplosion", null, null, typeof(ParticleSystem)));
-		GameObject sound = Prefab(Make("GESoundEffectTemporal", null, null, typeof(AudioSource), typeof(SoundEffectTemporal)));
 
-		// The projectiles: the player's three weapons and the enemy's shot.
-		GameObject minigun = Shot("GEBulletMinigun", "bulletlv1");
-		Shell(minigun, 0.5f, upward, chunk, splash, sound);
-		GameObject missile = Shot("GEMissile", "missile");
-		Bullet homing = Shell(missile, 1f, upward, chunk, splash, sound);
+		// The enemy's shot, and the enemies: fighters that fly at the player and shoot when they have the player ahead.
+		GameObject enemyShot = Shot("GEBulletEnemy", "Bullet", true);
+		Shell(enemyShot, 0f);
+		enemyShot.AddComponent<Damage>().Damage = 5f;
+		foreach (int type in enemyTypes) {
+			GameObject enemy = Make("GEEnemyAircraftAIType" + type, null, "enemy", typeof(SphereCollider), typeof(AudioSource));
+			enemy.GetComponent<SphereCollider>().radius = 8f;
+			EnemyAiAircraft ai = enemy.AddComponent<EnemyAiAircraft>();
+			ai.enemy = "PlayerAircraft";
+			ai.speed = 20f;
+			ai.minimumSpeed = 15f;
+			ai.maximumSpeed = 30f;
+			ai.rotateDamp = 0.5f;
+			ai.fireRate = 0.5f;
+			ai.speedMissile = 150f;
+			ai.gmissile = enemyShot;
+			ai.GEUpwardExplosion = upward;
+			ai.GEmissileleft = At(Make("GEmissileleft", enemy, null), -3, 0, 6).transform;
+			ai.GEmissileright = At(Make("GEmissileright", enemy, null), 3, 0, 6).transform;
+			ai.Fire1 = Inactive(Make("Fire1", enemy, null, typeof(ParticleSystem)));
+			Set(levels, "geEnemy" + type + "Aircraft", Prefab(enemy));
+		}
+	}
+
+	// The quick match: the player's aircraft and its target, the enemy carrier (EnemyCarrierController scores the
+	// minigun's bulletlv1 shells that meet it as solid bodies); the match HUD is GameMenuInfoMultiplayer.
+	static void Multiplayer() {
+		Levels levels = Flight(true);
+		GameMenuInfoMultiplayer hud = levels.gameObject.AddComponent<GameMenuInfoMultiplayer>();
+		hud.ScoreStyle = new GUISkin();
+		hud.GuiSkinGameMenuButton = new GUISkin();
+		hud.GuiSkinGameUserRivalLabel = new GUISkin();
+		hud.GuiSkinGameMenuButtonExit = new GUISkin();
+		hud.header = new Texture2D(512, 128);
+		hud.bgImage = Blank("LifeBarBack");
+		hud.fgImage = Blank("LifeBar");
+		hud.TextureGameMenuBackground = Blank("GameMenuBackground");
+		Make("LeftJoystick", null, null, typeof(UMJDemo_Joystick));
+		// The player starts low over the sea, heading for the carrier's side 275 m ahead.
+		At(Make("playerstartpositiona", null, "playerstartpositiona"), 0, 20, 0);
+		GameObject carrier = At(Make("GEEnemyCarrier", null, "enemy", typeof(BoxCollider)), 0, 0, 400);
+		carrier.GetComponent<BoxCollider>().size = new Vector3(40, 50, 250);
+		EnemyCarrierController target = carrier.AddComponent<EnemyCarrierController>();
+		target.totalenemiesaircraft = 0;
+		target.Fire1 = Inactive(Make("Fire1", carrier, null, typeof(ParticleSystem)));
+		target.Fire2 = Inactive(Make("Fire2", carrier, null, typeof(ParticleSystem)));
+		target.Fire3 = Inactive(Make("Fire3", carrier, null, typeof(ParticleSystem)));
+		target.Fire4 = Inactive(Make("Fire4", carrier, null, typeof(ParticleSystem)));
+		target.Fire5 = Inactive(Make("Fire5", carrier, null, typeof(ParticleSystem)));
+	}
+
+	// The effects that the shots leave (prefabs).
+	static GameObject upward, chunk, splash, sound;
+	static void Effects() {
+		upward = Prefab(Make("GEUpwardExplosion", null, null, typeof(ParticleSystem)));
+		chunk = Prefab(Make("GEExplosionChuck", null, null, typeof(ParticleSystem)));
+		splash = Prefab(Make("GEWaterExplosion", null, null, typeof(ParticleSystem)));
+		sound = Prefab(Make("GESoundEffectTemporal", null, null, typeof(AudioSource), typeof(SoundEffectTemporal)));
+	}
+
+	// What a scene where the player flies holds: "GUI" with Levels, the sky, the effects, the player's three weapons
+	// (the minigun's shells solid or triggers) and the player's aircraft, used for every aircraft id (their stats come
+	// from the saved vehicle).
+	static Levels Flight(bool solidShells) {
+		Levels levels = Make("GUI", null, null, typeof(Levels)).GetComponent<Levels>();
+		levels.daySkybox = levels.nightSkybox = levels.dawnDuskSkybox = new Material();
+		Effects();
+		GameObject minigun = Shot("GEBulletMinigun", "bulletlv1", !solidShells);
+		Shell(minigun, 0.5f);
+		GameObject missile = Shot("GEMissile", "missile", true);
+		Bullet homing = Shell(missile, 1f);
 		homing.typeMissile = true;
 		homing.tagTargetMissile = "enemy";
-		GameObject napalm = Shot("GENapalm", "bulletaircraftlv1");
+		GameObject napalm = Shot("GENapalm", "bulletaircraftlv1", true);
 		BulletAircraft fire = napalm.AddComponent<BulletAircraft>();
 		fire.Danger = 0.5f;
 		fire.explosionupward = upward;
-		GameObject enemyShot = Shot("GEBulletEnemy", "Bullet");
-		Shell(enemyShot, 0f, upward, chunk, splash, sound);
-		enemyShot.AddComponent<Damage>().Damage = 5f;
 
-		// The player's aircraft 1, used for every aircraft id (their stats come from the saved vehicle).
 		GameObject aircraft = Make("GEAircraftType1", null, "PlayerAircraft", typeof(Rigidbody), typeof(SphereCollider), typeof(AudioSource));
 		aircraft.GetComponent<SphereCollider>().radius = 3f;
 		WeaponControllerAirCraftCustom weapons = aircraft.AddComponent<WeaponControllerAirCraftCustom>();
@@ -334,35 +414,65 @@ public static class Scenes {
 		Prefab(aircraft);
 		levels.PlayerGEAircraftType1 = levels.PlayerGEAircraftType2 = levels.PlayerGEAircraftType3 = aircraft;
 		levels.PlayerGEAircraftType4 = levels.PlayerGEAircraftType5 = levels.PlayerGEAircraftType6 = aircraft;
-
-		// Enemy type 1: a fighter that flies at the player and shoots when it has the player ahead.
-		GameObject enemy = Make("GEEnemyAircraftAIType1", null, "enemy", typeof(SphereCollider), typeof(AudioSource));
-		enemy.GetComponent<SphereCollider>().radius = 8f;
-		EnemyAiAircraft ai = enemy.AddComponent<EnemyAiAircraft>();
-		ai.enemy = "PlayerAircraft";
-		ai.speed = 20f;
-		ai.minimumSpeed = 15f;
-		ai.maximumSpeed = 30f;
-		ai.rotateDamp = 0.5f;
-		ai.fireRate = 0.5f;
-		ai.speedMissile = 150f;
-		ai.gmissile = enemyShot;
-		ai.GEUpwardExplosion = upward;
-		ai.GEmissileleft = At(Make("GEmissileleft", enemy, null), -3, 0, 6).transform;
-		ai.GEmissileright = At(Make("GEmissileright", enemy, null), 3, 0, 6).transform;
-		ai.Fire1 = Inactive(Make("Fire1", enemy, null, typeof(ParticleSystem)));
-		levels.geEnemy1Aircraft = Prefab(enemy);
+		return levels;
 	}
 
-	// A projectile: a trigger sphere on a rigidbody that falls.
-	static GameObject Shot(string name, string tag) {
+	// The tutorial: the player's ship with its guns and cameras (GameMenu switches them), the joystick, "GUITutorial"
+	// and the practice enemy ahead.
+	static void Tutorial() {
+		Effects();
+		Make("LeftJoystick", null, null, typeof(UMJDemo_Joystick));
+		GameObject ship = Make("GEShip", null, "Player", typeof(Rigidbody), typeof(BoxCollider), typeof(AudioSource));
+		ship.rigidbody.useGravity = false;
+		WeaponControllerCustom weapons = ship.AddComponent<WeaponControllerCustom>();
+		weapons.projectile = Shot("GEShell", "bulletlv1", false);
+		Shell(weapons.projectile, 0.5f);
+		weapons.projectileAircraft = Shot("GEBulletAntiAircraft", "bulletaircraftlv1", true);
+		weapons.projectileAircraft.AddComponent<BulletAircraft>();
+		weapons.projectileSubmarine = Shot("GEBarrel", "bulletbarrellv1", true);
+		weapons.projectileSubmarine.AddComponent<BulletBarrel>();
+		weapons.canon = At(Make("Canon", ship, null, typeof(ParticleSystem)), 0, 1, 1);
+		weapons.FireParticleTurret1 = weapons.canon.GetComponent<ParticleSystem>();
+		weapons.turretweapon1 = Make("Turret", ship, null);
+		weapons.GeWeaponAircraft = At(Make("AntiAircraft", ship, null), 0, 2, 0);
+		weapons.CanonSubmarine1 = Make("BarrelRight", ship, null, typeof(ParticleSystem));
+		weapons.CanonSubmarine2 = Make("BarrelLeft", ship, null, typeof(ParticleSystem));
+		weapons.CanonFireSubmarine1 = weapons.CanonSubmarine1.GetComponent<ParticleSystem>();
+		weapons.CanonFireSubmarine2 = weapons.CanonSubmarine2.GetComponent<ParticleSystem>();
+		weapons.aTextureShoot = Blank("ButtonShoot");
+		weapons.aTextureShootSubmarineEnable = Blank("BarrelReady");
+		weapons.aTextureShootSubmarineDisabled = Blank("BarrelLoading");
+		ShipController controller = ship.AddComponent<ShipController>();
+		controller.GUISkinGameShipYardLabel = new GUISkin();
+		controller.GUISkinGameShipYardBarLabel = new GUISkin();
+		controller.velocity_bgImage = Blank("SpeedBack");
+		controller.velocity_fgImage = Blank("Speed");
+		controller.Fire1 = Make("Fire1", ship, null, typeof(ParticleSystem));
+		controller.Fire2 = Make("Fire2", ship, null, typeof(ParticleSystem));
+		controller.Fire3 = Make("Fire3", ship, null, typeof(ParticleSystem));
+		At(Make("MainCamera", ship, "playercameramain", typeof(Camera), typeof(AudioListener)), 0, 10, -30);
+		At(Make("WeaponCamera", ship, "playercameraweapon", typeof(Camera), typeof(AudioListener)), 0, 3, 1);
+		Make("JoystickCustom", null, null);
+		Make("JoystickCustomWeapon", null, null);
+		Make("GUITutorial", null, null, typeof(Tutorial), typeof(GameMenu));
+
+		GameObject enemy = At(Make("GEEnemyStandby", null, "enemy", typeof(BoxCollider), typeof(NavMeshAgent), typeof(EnemyControllerStandby), typeof(NavMeshFollow)), 0, 1, 40);
+		enemy.GetComponent<BoxCollider>().size = new Vector3(20, 20, 20);
+		EnemyControllerStandby standby = enemy.GetComponent<EnemyControllerStandby>();
+		standby.Fire1 = Make("Fire1", enemy, null, typeof(ParticleSystem));
+		standby.Fire2 = Make("Fire2", enemy, null, typeof(ParticleSystem));
+		standby.Fire3 = Make("Fire3", enemy, null, typeof(ParticleSystem));
+	}
+
+	// A projectile: a sphere on a rigidbody that falls, a trigger or solid.
+	static GameObject Shot(string name, string tag, bool trigger) {
 		GameObject go = Make(name, null, tag, typeof(Rigidbody), typeof(SphereCollider), typeof(AudioSource));
-		go.GetComponent<SphereCollider>().isTrigger = true;
+		go.GetComponent<SphereCollider>().isTrigger = trigger;
 		go.GetComponent<SphereCollider>().radius = 1f;
 		return Prefab(go);
 	}
 
-	static Bullet Shell(GameObject shot, float danger, GameObject upward, GameObject chunk, GameObject splash, GameObject sound) {
+	static Bullet Shell(GameObject shot, float danger) {
 		Bullet bullet = shot.AddComponent<Bullet>();
 		bullet.Danger = danger;
 		bullet.explosionupward = upward;

@@ -10,6 +10,7 @@ public class GooglePlayTests : World {
 		GameObject gameCenter = new GameObject("GameCenterAndroid");
 		callJava = gameCenter.AddComponent<CallJava>();
 		Object.DontDestroyOnLoad(gameCenter);
+		Scenes.Register();
 	}
 
 	static void Click(string name) {
@@ -17,7 +18,6 @@ public class GooglePlayTests : World {
 	}
 
 	static void LoadMainMenu() {
-		Scenes.Register();
 		StandIn.LoadScene("SceneMainv2");
 		StandIn.Step();
 	}
@@ -83,7 +83,6 @@ public class GooglePlayTests : World {
 
 	[Fact]
 	public void ALevelsEndSendsTheKillsAsAchievementStepsOnceAndOnlyWhenSignedIn() {
-		StandIn.RegisterScene("Scene1", () => new GameObject("GUI").AddComponent<Levels>());
 		callJava.SendSignin();
 		StandIn.LoadScene("Scene1");
 		StandIn.Step();

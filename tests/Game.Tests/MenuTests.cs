@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -28,7 +27,6 @@ public class MenuTests : World {
 		ManagerPlayerPrefs.getInstance().SaveData();
 		Restart();
 		Scenes.Register();
-		foreach (string scene in new string[] { "Scene2", "Scene3", "Scene4", "SceneTutorial" }) StandIn.RegisterScene(scene, () => { });
 		StandIn.Platform = platform;
 		StandIn.LoadScene("SceneMainv2");
 		StandIn.Step();
@@ -137,14 +135,10 @@ public class MenuTests : World {
 		Assert.Equal("SceneTutorial", Application.loadedLevelName);
 	}
 
-	// The IMGUI main menu (MainMenucopia) on a scene of its own, with blank skins.
+	// The IMGUI main menu (MainMenucopia, SceneMain of examples/Play).
 	static void StartIMGUIMenu(int level, RuntimePlatform platform) {
 		StartMenu(level: level, platform: platform);
-		StandIn.RegisterScene("MainMenu", () => {
-			MainMenucopia menu = Scenes.Make("MainMenu", null, null, typeof(MainMenucopia)).GetComponent<MainMenucopia>();
-			foreach (FieldInfo skin in typeof(MainMenucopia).GetFields().Where(f => f.FieldType == typeof(GUISkin))) skin.SetValue(menu, new GUISkin());
-		});
-		StandIn.LoadScene("MainMenu");
+		StandIn.LoadScene("SceneMain");
 		StandIn.Step();
 	}
 
@@ -161,13 +155,13 @@ public class MenuTests : World {
 		Assert.Equal(1, GameController.getInstance().getGamelevelselected());
 	}
 
-	// Levels 7 and 8 share Scene4, as in the dfGUI menu and the game-over screen.
+	// Levels 7 and 8 share Scene4, as in the dfGUI menu and the game-over screen (the full game's scene, not built here).
 	[Fact]
 	public void IMGUIMenuLoadsScene4ForLevelsSevenAndEight() {
 		StartIMGUIMenu(8, RuntimePlatform.Android);
 		StandIn.ClickButton("Jugar");
 		Assert.True(StandIn.ClickButton("Nivel 8"));
 		StandIn.Step();
-		Assert.Equal("Scene4", Application.loadedLevelName);
+		Assert.Contains("Level 'Scene4' couldn't be loaded", StandIn.Log);
 	}
 }

@@ -1,40 +1,17 @@
 using UnityEngine;
 using Xunit;
 
-// Job 12: the quick match, from the IMGUI main menu (SceneMain, signed in on Android) to SceneGameMultiplayer and back.
+// Job 12: the quick match, from the IMGUI main menu (SceneMain of examples/Play, signed in on Android) to
+// SceneGameMultiplayer and back.
 public class MultiplayerTests : World {
 	readonly CallJava callJava;
-	readonly AudioSource music;
-	GameObject carrier;
 
 	public MultiplayerTests() {
 		StandIn.Platform = RuntimePlatform.Android;
-		GameObject gameCenter = new GameObject("GameCenterAndroid");
-		callJava = gameCenter.AddComponent<CallJava>();
-		Object.DontDestroyOnLoad(gameCenter);
-		music = new GameObject("Game Music").AddComponent<AudioSource>();
-		Object.DontDestroyOnLoad(music);
-		music.Play();
-		StandIn.RegisterScene("SceneMain", () => {
-			MainMenucopia menu = new GameObject("Main Camera").AddComponent<MainMenucopia>();
-			menu.guiskinmain = menu.guiskinmainloadlevel = menu.guiskinmainloadlevelblock = new GUISkin();
-			menu.GuiSkinGoogleSignIn = menu.GuiSkinGoogleSignOut = menu.GuiSkinLabelLoad = new GUISkin();
-		});
-		StandIn.RegisterScene("SceneGameMultiplayer", () => {
-			GameObject gui = new GameObject("GUI");
-			gui.AddComponent<Levels>();
-			GameMenuInfoMultiplayer hud = gui.AddComponent<GameMenuInfoMultiplayer>();
-			hud.ScoreStyle = hud.GuiSkinGameMenuButton = hud.GuiSkinGameUserRivalLabel = hud.GuiSkinGameMenuButtonExit = new GUISkin();
-			hud.header = new Texture2D(480, 110);
-			carrier = new GameObject("GEEnemyCarrier");
-			carrier.AddComponent<BoxCollider>();
-			EnemyCarrierController enemy = carrier.AddComponent<EnemyCarrierController>();
-			enemy.totalenemiesaircraft = 0;
-			enemy.Fire1 = enemy.Fire2 = enemy.Fire3 = enemy.Fire4 = enemy.Fire5 = new GameObject("Fire");
-		});
-		StandIn.RegisterScene("Scene1", () => new GameObject("GUI").AddComponent<Levels>());
+		Scenes.Register();
 		StandIn.LoadScene("SceneMain");
 		StandIn.Step();
+		callJava = GameObject.Find("GameCenterAndroid").GetComponent<CallJava>();
 	}
 
 	static void StartMatch() {
@@ -43,15 +20,15 @@ public class MultiplayerTests : World {
 		StandIn.Step();
 	}
 
-	// A shell of the player's that hits the enemy carrier in the next frame.
-	void Hit(float danger) {
-		GameObject shell = new GameObject("Bullet");
-		shell.tag = "bulletlv1";
-		shell.transform.position = carrier.transform.position;
-		shell.AddComponent<SphereCollider>();
-		shell.AddComponent<Rigidbody>().useGravity = false;
-		shell.AddComponent<Bullet>().Danger = danger;
+	// The player's aircraft starts heading for the carrier: a minigun shell (Space, 0.5) or the fire button (the
+	// aircraft's danger, 10) reaches it within a second.
+	static void Fire(bool button) {
+		if (button) StandIn.SetTouches(new Touch { position = new Vector2(1800, 100) });
+		else StandIn.Hold(KeyCode.Space);
 		StandIn.Step();
+		StandIn.SetTouches();
+		StandIn.Release(KeyCode.Space);
+		StandIn.Run(1.2f);
 	}
 
 	[Fact]
@@ -64,10 +41,10 @@ public class MultiplayerTests : World {
 		Assert.Contains("|Rival|0|", Drawn());
 		Assert.DoesNotContain("Conecting...", Drawn());
 
-		// The carrier (life 2) gives 150 for the first 1.5 hit, then only the 50 of life it has left.
-		Hit(1.5f);
-		Assert.Equal("150", callJava.pointsSentToRival);
-		Hit(1.5f);
+		// The carrier (life 2) gives 50 for a 0.5 shell, then only the 150 of life it has left.
+		Fire(false);
+		Assert.Equal("50", callJava.pointsSentToRival);
+		Fire(true);
 		Assert.Equal("200", callJava.pointsSentToRival);
 		Assert.Contains("Score: 200", Drawn());
 
@@ -81,6 +58,7 @@ public class MultiplayerTests : World {
 
 	[Fact]
 	public void CancelWhileConnectingGoesBackToTheMenuAndItsMusic() {
+		AudioSource music = GameObject.Find("Game Music").audio;
 		StartMatch();
 		Assert.False(music.isPlaying);
 		Assert.True(StandIn.ClickButton("Cancel"));
@@ -108,7 +86,7 @@ public class MultiplayerTests : World {
 	public void ExitFromTheMenuMidMatchLeavesAndPostsTheScoreSoFar() {
 		StartMatch();
 		StandIn.Run(CallJava.MatchSearchSeconds);
-		Hit(0.5f);
+		Fire(false);
 		Assert.True(StandIn.ClickButton("Menu"));
 		Assert.True(StandIn.ClickButton("Exit"));
 		Assert.Equal("SceneMain", Application.loadedLevelName);

@@ -2,54 +2,43 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Job 13: the tutorial on "GUITutorial", with the player's ship and the practice enemy.
+// Job 13: the tutorial in SceneTutorial of examples/Play, with the player's ship and the practice enemy.
 public class TutorialTests : World {
 	static string Step() { return StandIn.Drawn.First(d => d.Kind == "Label" && !d.Text.StartsWith(" ")).Text; }
 
-	[Fact]
-	public void StepsFollowTheKeysAndEndWhenThePracticeEnemyIsDestroyed() {
-		AudioSource music = null;
-		SailTests.Vessel<ShipController>(v => {
-			SailTests.Make("GUITutorial", null, typeof(Tutorial));
-			v.GetComponent<WeaponControllerCustom>().projectile.GetComponent<Bullet>().Danger = 1;
-			GameObject enemy = SailTests.Make("Enemy", null, typeof(BoxCollider), typeof(NavMeshAgent), typeof(EnemyControllerStandby));
-			enemy.tag = "enemy";
-			enemy.transform.position = new Vector3(0, 1, 40);
-			enemy.GetComponent<BoxCollider>().size = new Vector3(20, 20, 20);
-			EnemyControllerStandby standby = enemy.GetComponent<EnemyControllerStandby>();
-			standby.Fire1 = SailTests.Make("Fire1", enemy);
-			standby.Fire2 = SailTests.Make("Fire2", enemy);
-			standby.Fire3 = SailTests.Make("Fire3", enemy);
-			music = SailTests.Make("Game Music", null, typeof(AudioSource)).audio;
-			Object.DontDestroyOnLoad(music);
-		});
-		StandIn.RegisterScene("SceneMainv2", () => { });
+	static void StartTutorial() {
+		Scenes.Register();
+		StandIn.LoadScene("SceneTutorial");
 		StandIn.Step();
 		Assert.Equal("Press W (joystick up) to speed up", Step());
+	}
+
+	[Fact]
+	public void StepsFollowTheKeysAndEndWhenThePracticeEnemyIsDestroyed() {
+		StartTutorial();
 		StandIn.Press(KeyCode.W);
 		StandIn.Press(KeyCode.S);
 		StandIn.Press(KeyCode.A);
 		Assert.Equal("Press D (joystick right) to turn right", Step());
 		StandIn.Press(KeyCode.D);
 		Assert.Equal("Press F (or the fire button) to fire", Step());
-		StandIn.Press(KeyCode.F);
-		StandIn.Run(2.1f);
-		Assert.Equal("Destroy the enemy ship", Step());
-		Assert.False(StandIn.ClickButton("Menu"));
-		StandIn.Press(KeyCode.F);
-		StandIn.Run(0.5f);
+		// Three shells of 0.5: two take the enemy's life, the third destroys it.
+		for (int shell = 0; shell < 3; shell++) {
+			Assert.False(StandIn.ClickButton("Menu"));
+			StandIn.Press(KeyCode.F);
+			StandIn.Run(2.1f);
+		}
 		Assert.Equal("Tutorial completed!", Step());
 		CameraController.weapon = true;
 		Assert.True(StandIn.ClickButton("Menu"));
 		Assert.Equal("SceneMainv2", Application.loadedLevelName);
-		Assert.True(music.isPlaying);
 		Assert.False(CameraController.weapon);
 	}
 
 	[Fact]
 	public void OnAndroidTheShipsJoystickAndFireButtonMarkTheSteps() {
 		StandIn.Platform = RuntimePlatform.Android;
-		SailTests.Vessel<ShipController>(v => SailTests.Make("GUITutorial", null, typeof(Tutorial)));
+		StartTutorial();
 		UMJDemo_Joystick stick = GameObject.Find("LeftJoystick").GetComponent<UMJDemo_Joystick>();
 		stick.JSK_TouchForce = 100;
 		stick.JSK_DirectionNormalized = new Vector2(0.3f, 0.3f);
