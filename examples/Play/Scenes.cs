@@ -338,7 +338,7 @@ public static class Scenes {
 		hud.fgImage = Blank("LifeBar");
 		hud.TextureGameMenuBackground = Blank("GameMenuBackground");
 		Make("LeftJoystick", null, null, typeof(UMJDemo_Joystick));
-		// The player starts low over the sea, heading for the carrier's side 275 m ahead.
+		// The player starts low over the sea, heading for the carrier, whose stern is 275 m ahead.
 		At(Make("playerstartpositiona", null, "playerstartpositiona"), 0, 20, 0);
 		GameObject carrier = At(Make("GEEnemyCarrier", null, "enemy", typeof(BoxCollider)), 0, 0, 400);
 		carrier.GetComponent<BoxCollider>().size = new Vector3(40, 50, 250);
