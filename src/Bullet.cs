@@ -186,9 +186,10 @@ public class Bullet : MonoBehaviour
 			Destroy (gameObject);
 			
 		}
-		// The explosion spawns at the aircraft's position, not the bullet's.
+		// The explosion spawns at the aircraft's position, not the bullet's. The sound plays from
+		// an object of its own, as the bullet's audio source goes with the bullet.
 		if (c.gameObject.tag.Equals ("PlayerAircraft")) {
-			audio.PlayOneShot(AudioExplosionShip);
+			AudioSource.PlayClipAtPoint(AudioExplosionShip, transform.position);
 			GameObject explosion = Instantiate (this.explosionupward, c.transform.position, c.transform.rotation) as GameObject;
 			Destroy (explosion.gameObject, 5);
 			if(typeMissile && smokePrefabMissile != null){

@@ -22,7 +22,7 @@ public class BulletAircraft : MonoBehaviour
 	void OnTriggerEnter(Collider c) {
 		// Only hits where this bullet is tagged "bulletlv1" explode.
 		if (c.gameObject.tag.Equals ("enemy") && gameObject.tag.Equals ("bulletlv1")) {
-			audio.PlayOneShot(AudioExplosionShip);
+			AudioSource.PlayClipAtPoint(AudioExplosionShip, transform.position);
 			rigidbody.velocity = Vector3.zero;
 			GameObject explosion = Instantiate (this.explosionupward, transform.position, transform.rotation) as GameObject;
 			Destroy (explosion.gameObject, 5);

@@ -36,7 +36,7 @@ public class BulletBarrel : MonoBehaviour
 		
 		}
 		if (c.gameObject.tag.Equals ("enemy")) {
-			audio.PlayOneShot(AudioExplosionShip);
+			AudioSource.PlayClipAtPoint(AudioExplosionShip, transform.position);
 			rigidbody.velocity = Vector3.zero;
 			GameObject particleWaterExplosion = Instantiate (this.ParticleWaterExplosion, transform.position, transform.rotation) as GameObject;
 			Destroy (particleWaterExplosion.gameObject, 2);
@@ -45,14 +45,14 @@ public class BulletBarrel : MonoBehaviour
 			Destroy (gameObject);
 		}
 		if (c.gameObject.tag.Equals ("enemytorpedolv1")) {
-			audio.PlayOneShot(AudioExplosionShip);
+			AudioSource.PlayClipAtPoint(AudioExplosionShip, transform.position);
 			rigidbody.velocity = Vector3.zero;
 			GameObject explosion = Instantiate (this.explosionupward, transform.position, transform.rotation) as GameObject;
 			Destroy (explosion.gameObject, 5);
 			Destroy (gameObject);
 		}
 		if (c.gameObject.tag.Equals ("mine")) {
-			audio.PlayOneShot(AudioExplosionShip);
+			AudioSource.PlayClipAtPoint(AudioExplosionShip, transform.position);
 			rigidbody.velocity = Vector3.zero;
 			GameObject explosion = Instantiate (this.explosionupward, transform.position, transform.rotation) as GameObject;
 			Destroy (explosion.gameObject, 5);

@@ -25,7 +25,7 @@ public class BulletSubmarine : MonoBehaviour
 	void OnTriggerEnter(Collider c) {
 		Debug.Log ("OnCollisionEnter Bullet " + c.gameObject.name + " " + c.gameObject.tag+" "+gameObject.tag);
 		if (c.gameObject.tag.Equals ("Player")) {
-			audio.PlayOneShot(AudioExplosionShip);
+			AudioSource.PlayClipAtPoint(AudioExplosionShip, transform.position);
 			rigidbody.velocity = Vector3.zero;
 			GameObject explosion = Instantiate (this.explosionupward, transform.position, transform.rotation) as GameObject;
 			Destroy (explosion.gameObject, 5);
@@ -33,7 +33,7 @@ public class BulletSubmarine : MonoBehaviour
 			
 		}
 		if(c.gameObject.tag.Equals("bulletbarrellv1")){
-			audio.PlayOneShot(AudioExplosionShip);
+			AudioSource.PlayClipAtPoint(AudioExplosionShip, transform.position);
 			rigidbody.velocity = Vector3.zero;
 			GameObject explosion = Instantiate (this.explosionupward, transform.position, transform.rotation) as GameObject;
 			Destroy (explosion.gameObject, 5);

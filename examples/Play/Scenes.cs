@@ -351,9 +351,11 @@ public static class Scenes {
 		target.Fire5 = Inactive(Make("Fire5", carrier, null, typeof(ParticleSystem)));
 	}
 
-	// The effects that the shots leave (prefabs).
+	// The effects that the shots leave (prefabs) and their explosion's sound.
 	static GameObject upward, chunk, splash, sound;
+	static AudioClip boom;
 	static void Effects() {
+		boom = new AudioClip { name = "Explosion" };
 		upward = Prefab(Make("GEUpwardExplosion", null, null, typeof(ParticleSystem)));
 		chunk = Prefab(Make("GEExplosionChuck", null, null, typeof(ParticleSystem)));
 		splash = Prefab(Make("GEWaterExplosion", null, null, typeof(ParticleSystem)));
@@ -430,7 +432,7 @@ public static class Scenes {
 		weapons.projectileAircraft = Shot("GEBulletAntiAircraft", "bulletaircraftlv1", true);
 		weapons.projectileAircraft.AddComponent<BulletAircraft>();
 		weapons.projectileSubmarine = Shot("GEBarrel", "bulletbarrellv1", true);
-		weapons.projectileSubmarine.AddComponent<BulletBarrel>();
+		weapons.projectileSubmarine.AddComponent<BulletBarrel>().AudioExplosionShip = boom;
 		weapons.canon = At(Make("Canon", ship, null, typeof(ParticleSystem)), 0, 1, 1);
 		weapons.FireParticleTurret1 = weapons.canon.GetComponent<ParticleSystem>();
 		weapons.turretweapon1 = Make("Turret", ship, null);
@@ -479,6 +481,7 @@ public static class Scenes {
 		bullet.explosionchuck = chunk;
 		bullet.ParticleWaterExplosion = splash;
 		bullet.GESoundEffectTemporal = sound;
+		bullet.AudioExplosionShip = boom;
 		return bullet;
 	}
 }

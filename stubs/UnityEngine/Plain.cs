@@ -24,10 +24,23 @@ namespace UnityEngine {
 		}
 	}
 
-	public class AudioClip : Object { }
+	// Its length in seconds is the host's to set (0 by default).
+	public class AudioClip : Object {
+		public float length { get; set; }
+	}
 
 	public class AudioSource : Behaviour {
+		public AudioClip clip { get; set; }
 		public bool isPlaying { get; private set; }
+		// A new object "One shot audio" there plays the clip and is destroyed when the clip ends.
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) {
+			GameObject go = new GameObject("One shot audio");
+			go.transform.position = position;
+			AudioSource source = go.AddComponent<AudioSource>();
+			source.clip = clip;
+			source.Play();
+			Destroy(go, clip.length * (Time.timeScale < 0.01f ? 0.01f : Time.timeScale));
+		}
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
 		public void Pause() { isPlaying = false; }

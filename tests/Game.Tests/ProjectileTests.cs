@@ -17,6 +17,10 @@ public class ProjectileTests : World {
 		return b;
 	}
 
+	// An explosion's sound, and how many objects in the scene are playing it.
+	static AudioClip Boom() { return new AudioClip { name = "boom", length = 1f }; }
+	static int Booming() { return StandIn.Objects.Count(g => g.audio != null && g.audio.isPlaying && g.audio.clip.name == "boom"); }
+
 	static SoundEffectTemporal[] Sounds() {
 		return StandIn.Objects.Select(g => g.GetComponent<SoundEffectTemporal>()).Where(s => s != null).ToArray();
 	}
@@ -93,10 +97,12 @@ public class ProjectileTests : World {
 			go.AddComponent<AudioSource>();
 			shots[i] = go.AddComponent<BulletAircraft>();
 			shots[i].explosionupward = Rig.Prefab("Upward");
+			shots[i].AudioExplosionShip = Boom();
 		}
 		StandIn.Step();
 		Assert.True(shots[0] == null && shots[1] != null && shots[2] == null);
 		Assert.Equal(1, Rig.Count("Upward(Clone)"));
+		Assert.Equal(1, Booming());
 	}
 
 	static BulletBarrel Barrel(float x, float y) {
@@ -106,6 +112,7 @@ public class ProjectileTests : World {
 		BulletBarrel b = go.AddComponent<BulletBarrel>();
 		b.ParticleWaterExplosion = Rig.Prefab("Splash");
 		b.explosionupward = Rig.Prefab("Upward");
+		b.AudioExplosionShip = Boom();
 		return b;
 	}
 
@@ -115,6 +122,7 @@ public class ProjectileTests : World {
 		BulletSubmarine t = go.AddComponent<BulletSubmarine>();
 		t.explosionupward = Rig.Prefab("Boom");
 		t.Water = water;
+		t.AudioExplosionShip = Boom();
 		return t;
 	}
 
@@ -151,6 +159,17 @@ public class ProjectileTests : World {
 		Assert.True(barrel == null && torpedo != null);
 		StandIn.Run(30f);
 		Assert.True(torpedo == null);
+	}
+
+	[Fact]
+	public void BarrelOnAnEnemyAndTorpedoOnThePlayerSoundOnAfterThem() {
+		BulletBarrel barrel = Barrel(0, -1);
+		BulletSubmarine torpedo = Torpedo(100, 0, Rig.Obj("Water"));
+		Target("enemy", 0, -1, 0);
+		Target("Player", 100, -1, 0);
+		StandIn.Step();
+		Assert.True(barrel == null && torpedo == null);
+		Assert.Equal(2, Booming());
 	}
 
 	[Fact]

@@ -129,6 +129,7 @@ public class SailTests : World {
 			h.AddComponent<AudioSource>();
 			h.AddComponent<Rigidbody>().useGravity = false;
 			h.AddComponent<BulletSubmarine>().Danger = 0.3f;
+			h.GetComponent<BulletSubmarine>().AudioExplosionShip = new AudioClip();
 			h.GetComponent<BulletSubmarine>().explosionupward = Prefab("Explosion");
 			h.GetComponent<BulletSubmarine>().Water = h.transform.Find("Water").gameObject;
 		});
