@@ -77,7 +77,7 @@ public class EnemyAiAircraft : MonoBehaviour
 	
 	IEnumerator WaitSearchPlayer(float seconds) {
         yield return new WaitForSeconds(seconds);
-        if(GameController.getInstance().getGameOver() == false) {
+        if(GameController.getInstance().getGameOver() == false && GameObject.FindWithTag(enemy) != null) {
         	target = GameObject.FindWithTag(enemy).transform;
         }
     }
@@ -85,6 +85,8 @@ public class EnemyAiAircraft : MonoBehaviour
 	void Update ()
 	{
 		plane.Translate (Vector3.forward * speed * Time.deltaTime);
+		// A falling wreck keeps its heading and speed: it neither steers nor shoots.
+		if(death) return;
 		
 		if (target==null) {
 			hasTarget = false;
@@ -244,19 +246,19 @@ public class EnemyAiAircraft : MonoBehaviour
    	}
 	
 	 void OnCollisionTriggerEnter (GameObject c) {
-	 	// Hitting terrain or the player destroys the plane at once. It gets no score and no kill
-	 	// counter; a wreck already falling stays until EnemyDestroy counts its kill.
+	 	// Hitting terrain or the player destroys a living plane at once (EnemyCrash). It gets no
+	 	// score and no kill counter; a wreck already falling stays until EnemyDestroy counts its kill.
 	 	if(c.gameObject.name.Equals("Terrain")) {
 			var bullet1 = Instantiate(GEUpwardExplosion, transform.position, transform.rotation) as GameObject;
 		    // The explosion removes itself after 5 seconds.
 		    Destroy(bullet1.gameObject, 5f);
-            if(!death) Destroy(this.gameObject);
+            if(!death) EnemyCrash();
 	 	}
 	 
 	 	if(c.gameObject.tag.Equals("Player") || c.gameObject.tag.Equals("PlayerAircraft")) {
 			var bullet1 = Instantiate(GEUpwardExplosion, transform.position, transform.rotation) as GameObject;
 		    Destroy(bullet1.gameObject, 5f);
-            Destroy(this.gameObject);
+            if(!death) EnemyCrash();
         }
         
         if(c.gameObject.tag.Equals("bulletlv1") || c.gameObject.tag.Equals("missile")) {
@@ -322,6 +324,17 @@ public class EnemyAiAircraft : MonoBehaviour
             }
     	}
 	}
+
+    /// <summary>
+    /// The crashed plane frees its place in the live ship count.
+    /// </summary>
+    private void EnemyCrash() {
+	    death = true;
+	    if(GameController.getInstance().getTotalActualShipsInstantiate() > 0) {
+		    GameController.getInstance().setTotalActualShipsInstantiate(GameController.getInstance().getTotalActualShipsInstantiate() - 1);
+	    }
+        Destroy(this.gameObject);
+    }
 
     private IEnumerator EnemyDestroy(float seconds) {
 	    if(DebugEnemyAircraft) {

@@ -81,9 +81,6 @@ public class EnemyAirCraftController : MonoBehaviour
 
 		void Awake(){
 				myTransform = transform;
-        // Awake runs before Start, so the Danger value is written onto the projectile prefab
-        // itself, and every missile this aircraft fires carries DangerMissile.
-        projectile.GetComponent<Bullet> ().Danger = DangerMissile;
     }
 
 		void Update ()
@@ -309,6 +306,8 @@ public class EnemyAirCraftController : MonoBehaviour
         shoot = true;
 
         GameObject clone = Instantiate (projectile, canon.transform.position, canon.transform.rotation) as GameObject;
+        // Each missile this aircraft fires carries its DangerMissile; the shared prefab is left as it is.
+        clone.GetComponent<Bullet> ().Danger = DangerMissile;
 				// The missile is aimed at the target's current position from the aircraft's
 				// centre, not along the cannon's facing.
 				Vector3 direction = (target.position - transform.position).normalized;

@@ -135,6 +135,36 @@ public class EnemyTests : World {
 		Assert.True(ai == null);
 	}
 
+	[Fact]
+	public void AiAircraftWreckNeitherAimsNorShootsNorVanishesOnThePlayerAndARamFreesItsPlace() {
+		GameObject player = Rig.Ball(Rig.Obj("Player", 0, 0, 10000, "PlayerAircraft"), 5f, false, true);
+		EnemyAiAircraft ai = AiAircraft();
+		game.setTotalActualShipsInstantiate(2);
+		StandIn.Step();
+		Hit(ai, "missile", 1f);
+		Hit(ai, "missile", 0.1f);
+		int shots = Rig.Count("EnemyShot(Clone)");
+		Quaternion heading = ai.transform.rotation;
+		player.transform.position = ai.transform.position + new Vector3(3, 0, 20);
+		StandIn.Step(5);
+		Assert.Equal(heading, ai.transform.rotation);
+		Assert.Equal(shots, Rig.Count("EnemyShot(Clone)"));
+		StandIn.Run(1f);
+		Assert.Equal(1, Rig.Count("Crash(Clone)"));
+		StandIn.Run(10f);
+		Assert.True(ai == null);
+		Assert.Equal(1, game.getTotalenemy1deathaircraft());
+		Assert.Equal(1, game.getTotalActualShipsInstantiate());
+
+		EnemyAiAircraft ram = AiAircraft();
+		ram.transform.position = player.transform.position = new Vector3(-500, 0, 0);
+		StandIn.Step(2);
+		Assert.True(ram == null);
+		Assert.Equal(0, game.getTotalActualShipsInstantiate());
+		Assert.Equal(1, game.getEnemytotaldeath());
+		Assert.Equal(100, game.getScore());
+	}
+
 	// The carrier, its take-off points, and the aircraft prefab it launches.
 	static EnemyCarrierController Carrier(int aircraft) {
 		EnemyCarrierController carrier = null;
