@@ -125,7 +125,7 @@ public class AircraftControllerFixUpdate : MonoBehaviour
 		rectChangeWeaponTouch = new Rect(Screen.width-Screen.width * 0.28f, Screen.height -Screen.height * 0.17f, Screen.width * 0.17f, Screen.height * 0.17f);
 		rectChangeCameraAircraftTouch = new Rect(Screen.width-Screen.width * 0.25f, Screen.height * 0.11f, Screen.width * 0.15f, Screen.height * 0.15f);
 		
-		GameObject joy = GameObject.Find("LeftJoystick");
+		GameObject joy = GameObject.Find(joystickID);
         if (joy != null)
 		{
 			moveJoystick = joy.GetComponent<UMJDemo_Joystick>();
@@ -227,8 +227,9 @@ public class AircraftControllerFixUpdate : MonoBehaviour
 		
 		directionVector = new Vector3 (-MoveFactor_X, 0.0f ,MoveFactor_Y) * 10 * MoveStrength/100;
 		
-	   	// Multiply by local time to smooth out FPS drops //
-	   	directionVector *= Time.deltaTime;
+	   	// Scaled by a fixed 0.02 s (a frame at 50 fps), not the frame time: the stick gives a
+	   	// position, not a step, so the dead zone and the turn rate are the same at any frame rate.
+	   	directionVector *= 0.02f;
 		
 		// Compensate gravity through addition of a directed force //
 		directionVector += Physics.gravity * Time.deltaTime * 3 ;
@@ -534,7 +535,9 @@ public class AircraftControllerFixUpdate : MonoBehaviour
 						weaponControllerAirCraftCustom.LaunchWeapon(Danger, true);
 					}
 					
-					if (rectChangeCameraAircraftTouch.Contains(pos)){
+					// Only the first frame of a touch switches, so a finger held on the button
+					// switches once.
+					if (touch.phase == TouchPhase.Began && rectChangeCameraAircraftTouch.Contains(pos)){
 						
 						aircraftCameraControllerCustom.SwitchCameras();
 					}

@@ -107,6 +107,18 @@ public class FlyTests : World {
 		StandIn.Press(KeyCode.C);
 		Assert.True(third.enabled && !cockpit.enabled);
 		Assert.DoesNotContain("Crosshair", Drawn());
+		// A finger held on the camera button switches once; the next tap switches back.
+		Touch finger = new Touch { position = new Vector2(1500, 900) };
+		StandIn.SetTouches(finger);
+		StandIn.Step();
+		finger.phase = TouchPhase.Stationary;
+		StandIn.SetTouches(finger);
+		StandIn.Step(3);
+		Assert.True(cockpit.enabled && !third.enabled);
+		StandIn.SetTouches(new Touch { position = new Vector2(1500, 900) });
+		StandIn.Step();
+		StandIn.SetTouches();
+		Assert.True(third.enabled);
 
 		Hold(KeyCode.Space, 0.5f);
 		Assert.Equal(1, Count("GEBulletMinigun(Clone)"));
