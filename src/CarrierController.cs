@@ -98,9 +98,9 @@ public class CarrierController : MonoBehaviour {
 		Acceleration = myvehicles.getAceleration() + myvehicles.getExtraaceleration();
 		
 		
-		// The joystick is looked up by the literal object name and must exist in the scene, or the
-		// GetComponent call throws.
-		GameObject myjoystic = GameObject.Find("LeftJoystick");
+		// The joystick is looked up by joystickID and must exist in the scene, or the GetComponent
+		// call throws.
+		GameObject myjoystic = GameObject.Find(joystickID);
 		moveJoystick = myjoystic.GetComponent("UMJDemo_Joystick") as UMJDemo_Joystick;	
 		
 		// Top-right box taking 15% of each screen dimension, 20% down from the top, e.g. on
@@ -213,10 +213,12 @@ public class CarrierController : MonoBehaviour {
 	private void PlayerMovement(float MoveFactor_X,float MoveFactor_Y ,float MoveStrength) {
     	directionVector = new Vector3(MoveFactor_Y,0,MoveFactor_X);
     	directionVector *= 10f;
-    	// TouchForce is read as a percentage, e.g. force 100 with y=1 at 60 fps gives z = 10 * 1 *
-    	// 0.0167 * 5.888 = 0.98, above the 0.5 throttle threshold.
+    	// TouchForce is read as a percentage, and the result is scaled by a fixed 0.02 s (a frame at
+    	// 50 fps), not the frame time, so that the thresholds in Update and the turn rate are the same
+    	// at any frame rate: force 100 with y=1 gives z = 10 * 1 * 0.02 * 5.888 = 1.18, above the 0.5
+    	// throttle threshold.
     	directionVector = directionVector * MoveStrength / 100f;
-    	directionVector *= Time.deltaTime;
+    	directionVector *= 0.02f;
     	// Gravity changes only y, so the x and z values tested in Update are unaffected.
     	directionVector += (UnityEngine.Physics.gravity * Time.deltaTime * 3f);
     
@@ -243,8 +245,7 @@ public class CarrierController : MonoBehaviour {
 					PlayerMovement(moveJoystick.JSK_DirectionNormalized.y , moveJoystick.JSK_DirectionNormalized.x , moveJoystick.JSK_TouchForce );
 				}
 				
-					// Because z is scaled by deltaTime, whether it crosses 0.5 depends on both
-					// push and frame rate.
+					// Whether z crosses 0.5 depends on the push alone.
 					if(directionVector.z < -0.5 && Speed  < MaxSpeed && Speed > 0){
 						Speed = Speed - (5f *Time.deltaTime);
 					}
@@ -321,7 +322,7 @@ public class CarrierController : MonoBehaviour {
 				}//else
 				
 				// Wake particles start on the first frame of motion and stop 1 second after the
-				// carrier stops moving and turning.
+				// carrier stops moving and turning, unless it moves again within that second.
 				if(Speed!=0 || rotate==true)
 				{
 					if(!move){		
@@ -534,12 +535,12 @@ public class CarrierController : MonoBehaviour {
 					Fire3.SetActive(true);
 				
 				// The full Deceleration is removed per mine hit, not per second, e.g. Speed 10
-				// with Deceleration 4 drops to 6, while speeds below Deceleration * deltaTime
-				// become 0.
-				if(Speed  > Deceleration *Time.deltaTime){
+				// with Deceleration 4 drops to 6, while speeds within Deceleration of zero
+				// become 0, so the hit never reverses the carrier.
+				if(Speed  > Deceleration){
 					Speed=Speed-Deceleration;	
 				} 
-				else if(Speed  < -Deceleration *Time.deltaTime){
+				else if(Speed  < -Deceleration){
 					Speed=Speed+Deceleration;
 				} else {
 					Speed=0;
@@ -607,7 +608,7 @@ public class CarrierController : MonoBehaviour {
 				Debug.Log("ShipWaterEffectDisable ");
 		}
 		
-		if(WaterEngine!=null)
+		if(WaterEngine!=null && !move)
 			WaterEngine.emit = false;
 		
 	}

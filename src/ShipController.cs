@@ -59,8 +59,8 @@ public class ShipController : MonoBehaviour {
 		GuiStyleGameShipYardBarLabel = GUISkinGameShipYardBarLabel.GetStyle("label");
 		GuiStyleGameShipYardBarLabel.fontSize = (int)(fontSizeGameBarVelocityLabel * ascpect);
 		
-		// Looks the joystick up by this literal name, so a scene without that object fails here.
-		GameObject mj=GameObject.Find("LeftJoystick");
+		// Looks the joystick up by joystickID, so a scene without that object fails here.
+		GameObject mj=GameObject.Find(joystickID);
 		moveJoystick=mj.GetComponent<UMJDemo_Joystick>();
 		
 		// Fire1 and Fire2 are required, while Fire3 and WaterEngine may be left unassigned.
@@ -145,9 +145,10 @@ public class ShipController : MonoBehaviour {
 		
 		
 		
-		// Scaling by frame time makes the ±0.5 throttle thresholds in Update depend on frame rate.
-		// At 5 * 0.02 * 5.888 ≈ 0.59 the throttle engages, but at 60 fps it would not.
-		directionVector*=Time.deltaTime;
+		// Scaled by a fixed 0.02 s (a frame at 50 fps), not the frame time, so the ±0.5 throttle
+		// thresholds in Update and the turn rate are the same at any frame rate: at 5 * 0.02 * 5.888
+		// ≈ 0.59 the throttle engages.
+		directionVector*=0.02f;
 
 
 		// Gravity changes only y, so the x and z thresholds are unaffected.
@@ -265,8 +266,8 @@ public class ShipController : MonoBehaviour {
 					move = true;
 				}else{
 					if(move){
-						// The wake fades one second after stopping. If the boat restarts within
-						// that second, emit is not re-enabled because move is already true again.
+						// The wake fades one second after stopping, unless the boat moves again
+						// within that second.
 						StartCoroutine(ShipWaterEffectDisable(1.0f));
 						move = false;
 					}
@@ -451,11 +452,11 @@ public class ShipController : MonoBehaviour {
 						Fire3.SetActive(true);
 					}
 					// The full Deceleration is removed at once, not scaled by frame time. A speed
-					// already within Deceleration*deltaTime of zero is set to 0.
-					if(Speed > (Deceleration * Time.deltaTime))
+					// within Deceleration of zero is set to 0, so the hit never reverses the boat.
+					if(Speed > Deceleration)
 					{
 						Speed-=Deceleration;
-					}else if(Speed < (-Deceleration * Time.deltaTime))
+					}else if(Speed < -Deceleration)
 					{
 						Speed+=Deceleration;
 					}else{
@@ -523,7 +524,7 @@ public class ShipController : MonoBehaviour {
 	if(DebugShipController)
 			Debug.Log ("ShipWaterEffectDisable ");
 
-	if(WaterEngine!=null)
+	if(WaterEngine!=null && !move)
 	{
 		WaterEngine.emit = false;
 	}

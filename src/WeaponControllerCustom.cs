@@ -131,9 +131,8 @@ public class WeaponControllerCustom : MonoBehaviour
 		character = GetComponent<CharacterController>();
 		rotationSpeed = new Vector2(roteSpeed,roteSpeed);
 		
-		// Needs an object named "LeftJoystick" in the scene; the joystickID field is not used
-		// here.
-		GameObject JoystickObject = GameObject.Find("LeftJoystick");
+		// Needs an object named joystickID ("LeftJoystick" by default) in the scene.
+		GameObject JoystickObject = GameObject.Find(joystickID);
 		moveJoystick = JoystickObject.GetComponent<UMJDemo_Joystick>();
 		
 		// Writes the damage onto the prefab assets, so every later instance carries these values.
@@ -153,7 +152,9 @@ public class WeaponControllerCustom : MonoBehaviour
 		// gives a factor of 10 * 50 / 100 = 5.
 		directionVector = new UnityEngine.Vector3(MoveFactor_Y,      0,      MoveFactor_X) * 10.0f * MoveStrength/100;
 		
-		directionVector *= UnityEngine.Time.deltaTime;
+		// A fixed 0.02 s (a frame at 50 fps), not the frame time: Update scales the turn by the
+		// frame time once, so the turrets turn at the same rate at any frame rate.
+		directionVector *= 0.02f;
 		
 		// Adds gravity on y, which only the x part uses afterwards, so it does not affect turret
 		// turning.
@@ -248,9 +249,10 @@ public class WeaponControllerCustom : MonoBehaviour
 				//Identify Target Aircraft
 				
 				if(targetAircraftEnemy==null){
-					// Finds a target by name, the first object named "GEEnemyAircraft"; both
+					// Finds a target by name, the first aircraft named "GEEnemyAircraft" whose aim
+					// point is in range, so one out of range does not hide another in range; both
 					// cannons can lock onto the same aircraft.
-					targetAircraftEnemy=GameObject.Find("GEEnemyAircraft");				
+					targetAircraftEnemy=FindAircraftInRange(GeWeaponAircraft);
 					
 				}
 				if(targetAircraftEnemy!=null){
@@ -280,7 +282,7 @@ public class WeaponControllerCustom : MonoBehaviour
 				
 				if(GeWeaponAircraft2!=null){
 					if(targetAircraftEnemy2==null){
-						targetAircraftEnemy2=GameObject.Find("GEEnemyAircraft");				
+						targetAircraftEnemy2=FindAircraftInRange(GeWeaponAircraft2);
 						
 					}
 					if(targetAircraftEnemy2!=null){
@@ -306,6 +308,15 @@ public class WeaponControllerCustom : MonoBehaviour
 		}		
 	}
 
+
+	GameObject FindAircraftInRange(GameObject weapon){
+		foreach(EnemyAirCraftController aircraft in FindObjectsOfType(typeof(EnemyAirCraftController))){
+			if(aircraft.name.Equals("GEEnemyAircraft") && Vector3.Distance(weapon.transform.position, aircraft.transform.Find("geenemyaircraftpoint").position) < ShotDistanceEnemyAircraftMin){
+				return aircraft.gameObject;
+			}
+		}
+		return null;
+	}
 
 	//Control the Weapon of Enemies
 	void ShootEnemyAircraft(){

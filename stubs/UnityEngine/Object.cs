@@ -24,6 +24,9 @@ namespace UnityEngine {
 		public static Object Instantiate(Object original) { return Clone(original, null); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Clone(original, t => { t.position = position; t.rotation = rotation; }); }
 
+		// The components of that type on the scene's active objects.
+		public static Object[] FindObjectsOfType(Type type) { return StandIn.Live().SelectMany(g => g.components).Where(c => type.IsInstanceOfType(c) && !c.destroyed).ToArray(); }
+
 		public static void Destroy(Object obj) { Destroy(obj, 0f); }
 		public static void Destroy(Object obj, float t) { if (!(obj is null)) StandIn.destroyQueue.Add(new KeyValuePair<Object, double>(obj, Time.now + (double)(decimal)t)); }
 		public static void DestroyObject(Object obj) { Destroy(obj, 0f); }

@@ -98,6 +98,22 @@ public class SailTests : World {
 		Assert.True(ship.transform.position.y < -0.2f);
 	}
 
+	[Fact]
+	public void TheJoystickNamedByJoystickIDThrottlesAsMuchAtSixtyFramesASecond() {
+		StandIn.Platform = RuntimePlatform.Android;
+		Vessel<ShipController>(v => {
+			Find("LeftJoystick").name = "ShipJoystick";
+			v.GetComponent<ShipController>().joystickID = v.GetComponent<WeaponControllerCustom>().joystickID = "ShipJoystick";
+		});
+		UMJDemo_Joystick stick = Find("ShipJoystick").GetComponent<UMJDemo_Joystick>();
+		stick.JSK_DirectionNormalized = new Vector2(0, 1);
+		stick.JSK_TouchForce = 50;
+		// Frames of 1/60 s: a second of play is 60 frames.
+		Time.timeScale = 1 / 1.2f;
+		StandIn.Run(1.2f);
+		Assert.InRange(int.Parse(SpeedShown()), 3, 4);
+	}
+
 	// What the level's "GUI" holds for the guns and the camera button: Levels (its spawning off) and GameMenu with its cameras and joysticks.
 	static void Level(GameObject v) {
 		GameObject gui = Make("GUI", null, typeof(Levels), typeof(GameMenu));
@@ -109,6 +125,15 @@ public class SailTests : World {
 		Make("JoystickCustomWeapon", null);
 	}
 	static GameObject Find(string name) { return StandIn.Objects.FirstOrDefault(g => g.name == name); }
+	// An enemy aircraft standing there, with the point the anti-aircraft cannons aim at.
+	static GameObject Aircraft(float x, float y, float z) {
+		GameObject enemy = Make("GEEnemyAircraft", null, typeof(BoxCollider), typeof(EnemyAirCraftController));
+		Make("geenemyaircraftpoint", enemy);
+		enemy.GetComponent<EnemyAirCraftController>().enabled = false;
+		enemy.GetComponent<BoxCollider>().size = new Vector3(4, 4, 4);
+		enemy.transform.position = new Vector3(x, y, z);
+		return enemy;
+	}
 	static int Count(string name) { return StandIn.Objects.Count(g => g.name == name); }
 
 	[Fact]
@@ -186,12 +211,7 @@ public class SailTests : World {
 			Level(v);
 			v.GetComponent<WeaponControllerCustom>().canon2 = Make("Gun2", v);
 			v.GetComponent<WeaponControllerCustom>().canon2.transform.position = new Vector3(3, 1, 1);
-			GameObject enemy = Make("GEEnemyAircraft", null, typeof(BoxCollider), typeof(EnemyAirCraftController));
-			Make("geenemyaircraftpoint", enemy);
-			enemy.GetComponent<EnemyAirCraftController>().enabled = false;
-			enemy.GetComponent<EnemyAirCraftController>().projectile = Prefab("Missile", typeof(Bullet));
-			enemy.GetComponent<BoxCollider>().size = new Vector3(4, 4, 4);
-			enemy.transform.position = new Vector3(0, 20, 400);
+			Aircraft(0, 20, 400);
 		});
 		StandIn.Press(KeyCode.F);
 		StandIn.Step();
@@ -232,6 +252,10 @@ public class SailTests : World {
 		enemy.transform.position = new Vector3(0, 20, 400);
 		StandIn.Run(1);
 		Assert.Equal(life, enemy.GetComponent<EnemyAirCraftController>().enemylive);
+		// The aircraft out of range, found first, does not keep the cannons from one in range.
+		GameObject near = Aircraft(30, 20, 50);
+		StandIn.Run(2);
+		Assert.True(near.GetComponent<EnemyAirCraftController>().enemylive < 1);
 	}
 
 	[Fact]
@@ -277,5 +301,10 @@ public class SailTests : World {
 		StandIn.Run(1);
 		Assert.DoesNotContain(StandIn.Drawn, d => d.Kind == "Label");
 		Assert.Equal(z + 9, carrier.transform.position.z, 1);
+		// Mines take 4 off its speed each, and stop it rather than send it backward.
+		for (int i = 0; i < 3; i++) Hit(carrier, "mine", h => h.AddComponent<Mines>().Danger = 0);
+		z = carrier.transform.position.z;
+		StandIn.Run(1);
+		Assert.Equal(z, carrier.transform.position.z, 3);
 	}
 }
