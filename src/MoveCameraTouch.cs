@@ -27,9 +27,9 @@ public class MoveCameraTouch: MonoBehaviour {
 		Debug.Log ("OnMouseDrag");
 		Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
 		
-		// Turns by the dragged world x times -0.5 each frame, so the spin rate grows with distance
-		// from the world origin, not only with drag distance.
-		transform.Rotate(0f,curPosition.x * -0.5f,0f); 
+		// Turns by the dragged world x, measured from the object, times -0.5 each frame, so the
+		// spin rate grows with drag distance and a pointer held still does not turn it.
+		transform.Rotate(0f,(curPosition.x - transform.position.x) * -0.5f,0f); 
 	}
 
 

@@ -24,8 +24,7 @@ public class ShowHightGraphic : MonoBehaviour {
 			myshipEffect = (GameObject)Instantiate (ship, transform.position, transform.rotation);	
 		
 			launchmissile=true;
-			// Each call starts its own launch loop, so enabling twice without disabling gives two
-			// loops.
+			// ShowHightGraphics(true) later replaces this effect and this launch loop.
 			StartCoroutine (WaitForShootMissile (5));
 		}
 	}
@@ -52,6 +51,9 @@ public class ShowHightGraphic : MonoBehaviour {
 	public void ShowHightGraphics(bool status){
 	
 		if (status) {
+			// An effect or a launch loop left from before is replaced, so there is only one of each.
+			Destroy(myshipEffect);
+			StopAllCoroutines();
 			myshipEffect = (GameObject)Instantiate (ship, transform.position, transform.rotation);	
 			
 			launchmissile = true;
@@ -59,7 +61,6 @@ public class ShowHightGraphic : MonoBehaviour {
 		} else {
 			
 	
-			// Only the latest effect instance is referenced, so earlier ones survive.
 			Destroy(myshipEffect);
 			launchmissile=false;
 		}

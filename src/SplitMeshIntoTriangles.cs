@@ -84,7 +84,9 @@ using System.Collections;
 		
 		void OnMouseDown()
 		{
-			StartCoroutine(SplitMesh());
+			// A mesh already split has its renderer hidden and is not split again.
+			if(renderer.enabled)
+				StartCoroutine(SplitMesh());
 		}
 		
 		   

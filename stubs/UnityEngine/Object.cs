@@ -128,6 +128,7 @@ namespace UnityEngine {
 			c.Resume();
 			return c;
 		}
+		public void StopAllCoroutines() { foreach (Coroutine c in coroutines) c.done = true; }
 	}
 
 	public sealed class GameObject : Object {

@@ -113,6 +113,21 @@ public class PartsTests : World {
 	}
 
 	[Fact]
+	public void MenuAircraftAwayFromTheOriginTurnsOnlyAsThePointerIsDragged() {
+		Rig.Obj("Camera", 0, 0, -20, "MainCamera").AddComponent<Camera>();
+		GameObject aircraft = Rig.Obj("Aircraft", 10, 0, 0);
+		aircraft.AddComponent<MoveCameraTouch>();
+		StandIn.SetMouse(Camera.main.WorldToScreenPoint(aircraft.transform.position));
+		StandIn.Click(aircraft);
+		StandIn.Drag(aircraft);
+		StandIn.Drag(aircraft);
+		Assert.Equal(0f, aircraft.transform.eulerAngles.y, 3);
+		StandIn.SetMouse(Camera.main.WorldToScreenPoint(new Vector3(8, 0, 0)));
+		StandIn.Drag(aircraft);
+		Assert.Equal(1f, aircraft.transform.eulerAngles.y, 3);
+	}
+
+	[Fact]
 	public void TranslateAircraftFliesAtTheSliderSpeedTurnsShootsAndStopsOnContact() {
 		Joystick stick = Rig.Obj("Stick", tag: "JoystickLeft").AddComponent<Joystick>();
 		Rig.Obj("GEmissilelfet", -2, 0, 0);
