@@ -99,15 +99,15 @@ public class GameMenuInfo : MonoBehaviour, WebServiceInterface {
     }
 
     void Update() {
-        // First Escape opens the pause menu. A second Escape while it is open leaves for the main
-        // menu.
+        // First Escape opens the pause menu, but not over the win or game-over screen. A second
+        // Escape while it is open leaves for the main menu.
         if (Input.GetKeyDown(KeyCode.Escape)) {
             if (ShowScreenMenu) {
                 Time.timeScale = 1;
                 GameMenuInfo.ShowMenu = false;
                 ShowScreenMenu = false;
                 Application.LoadLevel("SceneMainv2");
-            } else {
+            } else if (!GameController.getInstance().getisWin() && !GameController.getInstance().getGameOver()) {
                 ShowScreenMenu = true;
             }
         }
@@ -283,7 +283,7 @@ public class GameMenuInfo : MonoBehaviour, WebServiceInterface {
             CheckSendDataGameCenter = true;
             string name = "GameWin";
             // The event name comes from the GameOver flag. On a win it stays "GameWin".
-            if (GameController.getInstance().getGameOver()) {
+            if (GameController.getInstance().getGameOver() && !GameController.getInstance().getisWin()) {
                 name = "GameOver";
             }
             GAEvent ev = new GAEvent(Application.platform.ToString(), name + " SceneLevel" + GameController.getInstance().getGamelevelselected() + ";" + GameDataCloud.getInstance().getVehicle());
@@ -320,8 +320,9 @@ public class GameMenuInfo : MonoBehaviour, WebServiceInterface {
                 // 3000.
                 creditswin = 1000 * GameController.getInstance().getGamelevelselected();
                 GameDataCloud.getInstance().setCredits(creditswin + GameDataCloud.getInstance().getCredits());
-                // The level stops at the maximum instead of going past the last level.
-                if (GameDataCloud.getInstance().getLevel() != SystemConfig.getInstance().getMaxLevels()) {
+                // Only a win of the last unlocked level unlocks the next one, and the level stops at
+                // the maximum instead of going past the last level.
+                if (GameController.getInstance().getGamelevelselected() == GameDataCloud.getInstance().getLevel() && GameDataCloud.getInstance().getLevel() != SystemConfig.getInstance().getMaxLevels()) {
                     GameDataCloud.getInstance().setLevel(GameDataCloud.getInstance().getLevel() + 1);
                 }
             }

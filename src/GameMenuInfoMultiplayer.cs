@@ -219,7 +219,7 @@ public class GameMenuInfoMultiplayer : MonoBehaviour
 			if (GUI.Button(new Rect(0, 0, 315, 212), "Back", GuiStyleGameMenuButton))
 			{
 				// Leaves the multiplayer room before returning to the main scene.
-				callJava.SendMultiplayerQuickGameCancel();
+				if (callJava != null) callJava.SendMultiplayerQuickGameCancel();
 				ShowMenu = false;
 				ShowScreenMenu = false;
 				
@@ -245,7 +245,7 @@ public class GameMenuInfoMultiplayer : MonoBehaviour
 			if (GUI.Button(new Rect(0, 0, 315, 212), "Cancel", GuiStyleGameMenuButton))
 			{
 				
-				callJava.SendMultiplayerQuickGameCancel();
+				if (callJava != null) callJava.SendMultiplayerQuickGameCancel();
 				
 				ShowMenu = false;
 				ShowScreenMenu = false;
@@ -290,7 +290,7 @@ public class GameMenuInfoMultiplayer : MonoBehaviour
 			GUI.matrix = Matrix4x4.TRS(new Vector3(Screen.width-(360*GUIsF.x), 700*GUIsF.y, 0), Quaternion.identity, GUIsF);  
 			if (GUI.Button(new Rect(0, 0, 315, 212), "Exit", GuiStyleGameMenuButton))
 			{
-				callJava.SendMultiplayerQuickGameCancel();
+				if (callJava != null) callJava.SendMultiplayerQuickGameCancel();
 				// Leaving mid-match posts the current score, subject to the same once-only guard.
 				SendDataGameCenter();				
 				ShowMenu = false;

@@ -366,6 +366,8 @@ public class Levels : MonoBehaviour {
 				totalenemysubmarine = 0;
 				totalenemycarrier = 1;
 				
+				myListEnemies.Add(1);
+				myListEnemies.Add(2);
 				if(GESunAux != null){
 					GESunAux.SetActive (false);
 				}
@@ -400,6 +402,7 @@ public class Levels : MonoBehaviour {
 				totalenemysubmarine = 3;
 				totalenemycarrier = 0;
 				
+				myListEnemies.Add(2);
 				//para criar os inimigos eh chamado uma funcao StartEnemies
 				StartCoroutine(StartEnemies(5));
 				RenderSettings.skybox = dawnDuskSkybox;
@@ -433,6 +436,7 @@ public class Levels : MonoBehaviour {
 				totalenemysubmarine = 0;
 				totalenemycarrier = 0;
 				
+				myListEnemies.Add(6);
 				//para criar os inimigos eh chamado uma funcao StartEnemies
 				StartCoroutine(StartEnemies(5));
 				if(GEWaterDay != null){
@@ -460,6 +464,12 @@ public class Levels : MonoBehaviour {
 			totalenemy6aircraft = 99;
 			totalenemysubmarine = 0;
 			totalenemycarrier = 0;
+			myListEnemies.Add(1);
+			myListEnemies.Add(2);
+			myListEnemies.Add(3);
+			myListEnemies.Add(4);
+			myListEnemies.Add(5);
+			myListEnemies.Add(6);
 			RenderSettings.skybox = daySkybox;
 		}
 		

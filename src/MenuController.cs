@@ -173,7 +173,7 @@ public class MenuController : MonoBehaviour
 			}
 			else if(ScreenShowShipYard){
 				ScreenShowShipYard=false;
-				onClick((int)ActionButton.exitshipyard);
+				onClick(screenShowShipYardAircraft ? (int)ActionButton.exitshipyardaircraft : (int)ActionButton.exitshipyard);
 			}
 			else
 				Application.Quit();
@@ -451,6 +451,7 @@ public class MenuController : MonoBehaviour
 				referencesDaikonMenu.PanelShipyardGroup.GetComponent<dfPanel>().IsEnabled= false;
 				
 			screenShowShipYardAircraft = false;
+			ScreenShowShipYard = false;
 			// Reloads the vehicle when leaving.
 			referencesDaikonMenu.PanelMenuMainShipyardAircraftDown.GetComponent<MenuShipyardAircraftController>().Loadvehicle();
 			

@@ -400,9 +400,9 @@ public class MenuShipyardAircraftController : MonoBehaviour {
 				//cuando es version free y es version free posterior al 5 avances y no tiene dinero
 				if(SystemConfig.getInstance().getAppFree() && datavehicle_aux.getTypeVehicle()!=1 
 				   || !SystemConfig.getInstance().getAppFree()){
-					// When the free edition lacks credits for a type 1 vehicle, neither branch
-					// sets the button, so it keeps whatever visibility the previous redraw left.
 					referencesDaikonMenuShipyard.ButtonBuyShip.GetComponent<dfButton>().IsVisible=false;}
+				// Without the credits a type 1 vehicle of the free edition shows no buy button either.
+				else referencesDaikonMenuShipyard.ButtonBuyShip.GetComponent<dfButton>().IsVisible=false;
 			}
 			
 			//escondemos el resto de botones para mejorar

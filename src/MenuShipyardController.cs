@@ -211,6 +211,12 @@ public class MenuShipyardController : MonoBehaviour
 		referencesDaikonMenuShipyard.LabelOnlyAvailableFull.IsVisible=false;
 		if (!dataship_aux.getBuy ()) {
 			referencesDaikonMenuShipyard.LabelOnlyAvailableFull.IsVisible=false;		
+			// A ship not owned shows the buy button and no upgrades.
+			referencesDaikonMenuShipyard.ButtonBuyShip.GetComponent<dfButton>().IsVisible=true;
+			referencesDaikonMenuShipyard.ButtonAddExtraHullShip.GetComponent<dfButton> ().IsVisible = false;
+			referencesDaikonMenuShipyard.ButtonAddExtraDamageShip.GetComponent<dfButton> ().IsVisible = false;
+			referencesDaikonMenuShipyard.ButtonAddExtraSpeedMaxShip.GetComponent<dfButton> ().IsVisible = false;
+			referencesDaikonMenuShipyard.ButtonAddExtraAcelerationShip.GetComponent<dfButton> ().IsVisible = false;
 		}else{
 			
 

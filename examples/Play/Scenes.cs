@@ -299,8 +299,12 @@ public static class Scenes {
 		terrain.size = new Vector3(20000, 1000, 20000);
 		levels.GEWaterDay = levels.GEWaterNight = Prefab(Make("GEWater", null, null));
 		levels.GEOceanEasy = levels.GEOceanMedium = levels.GEOceanHard = levels.GEOceanStorm = Prefab(Make("GEOcean", null, null));
+		Enemies(levels, enemyTypes);
+	}
 
-		// The enemy's shot, and the enemies: fighters that fly at the player and shoot when they have the player ahead.
+	// The enemy's shot, and the enemies of these types: fighters that fly at the player and shoot when they have the
+	// player ahead.
+	static void Enemies(Levels levels, params int[] enemyTypes) {
 		GameObject enemyShot = Shot("GEBulletEnemy", "Bullet", true);
 		Shell(enemyShot, 0f);
 		enemyShot.AddComponent<Damage>().Damage = 5f;
@@ -338,8 +342,12 @@ public static class Scenes {
 		hud.fgImage = Blank("LifeBar");
 		hud.TextureGameMenuBackground = Blank("GameMenuBackground");
 		Make("LeftJoystick", null, null, typeof(UMJDemo_Joystick));
-		// The player starts low over the sea, heading for the carrier, whose stern is 275 m ahead.
+		// The player starts low over the sea, heading for the carrier, whose stern is 275 m ahead; the enemies of all
+		// six types appear far beyond it.
 		At(Make("playerstartpositiona", null, "playerstartpositiona"), 0, 20, 0);
+		foreach (float x in new float[] { -400, 400 }) At(Make("enemy1positiona", null, "enemy1positiona"), x, 100, 1500, 180);
+		At(Make("GECenterMap", null, null), 0, 100, 450);
+		Enemies(levels, 1, 2, 3, 4, 5, 6);
 		GameObject carrier = At(Make("GEEnemyCarrier", null, "enemy", typeof(BoxCollider)), 0, 0, 400);
 		carrier.GetComponent<BoxCollider>().size = new Vector3(40, 50, 250);
 		EnemyCarrierController target = carrier.AddComponent<EnemyCarrierController>();

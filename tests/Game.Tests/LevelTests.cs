@@ -63,6 +63,9 @@ public class LevelTests : World {
 		StandIn.Run(10);
 		Assert.True(game.getisWin());
 		Assert.Contains("YOU WIN!\nCredits earned: 1000", Drawn());
+		StandIn.MouseDown(new Vector2(900, 800));
+		Assert.Equal("SceneMainv2", Application.loadedLevelName);
+		StartsClean();
 
 		Restart();
 		GameDataCloud data = GameDataCloud.getInstance();
@@ -126,6 +129,19 @@ public class LevelTests : World {
 		StandIn.MouseDown(new Vector2(1700, 800));
 		Assert.Equal("SceneMainv2", Application.loadedLevelName);
 		Assert.Equal(150, GameDataCloud.getInstance().getScore());
+	}
+
+	// Winning a level played before unlocks no other; Escape opens no pause menu over the end screen.
+	[Fact]
+	public void AReplayedLevelUnlocksNothingAndTheEndScreenDoesNotPause() {
+		GameDataCloud.getInstance().setLevel(3);
+		StartLevel();
+		game.setisWin(true);
+		StandIn.Press(KeyCode.Escape);
+		Assert.Equal(1f, Time.timeScale);
+		Assert.DoesNotContain("Exit", Drawn());
+		Assert.Equal(1000, GameDataCloud.getInstance().getCredits());
+		Assert.Equal(3, GameDataCloud.getInstance().getLevel());
 	}
 
 	// Leaving a level, lost (its Menu) or by the pause menu's Exit, leaves the next start with its controls and no score.

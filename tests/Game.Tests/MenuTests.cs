@@ -84,6 +84,7 @@ public class MenuTests : World {
 		Assert.True(Get("PanelShipyardGroup").GetComponent<dfPanel>().IsEnabled);
 		StandIn.Press(KeyCode.Escape);
 		Assert.False(Get("PanelShipyardGroup").GetComponent<dfPanel>().IsEnabled);
+		Assert.False(Camera.main.GetComponent<MenuController>().screenShowShipYardAircraft);
 		Assert.False(StandIn.QuitCalled);
 		StandIn.Press(KeyCode.Escape);
 		Assert.True(StandIn.QuitCalled);

@@ -47,6 +47,9 @@ public class MultiplayerTests : World {
 		Fire(true);
 		Assert.Equal("200", callJava.pointsSentToRival);
 		Assert.Contains("Score: 200", Drawn());
+		// Enemy fighters join the match 5 s after it starts, beside the carrier.
+		StandIn.Run(3);
+		Assert.Equal(3, GameObject.FindGameObjectsWithTag("enemy").Length);
 
 		StandIn.Run(CallJava.MatchSeconds);
 		Assert.Contains("YOU WIN", Drawn());
@@ -80,6 +83,17 @@ public class MultiplayerTests : World {
 		StandIn.Step(2);
 		Assert.Equal("Scene1", Application.loadedLevelName);
 		Assert.False(GameController.getInstance().getGamePause());
+	}
+
+	// Started where there is no Android side, the match never connects; Cancel still leaves.
+	[Fact]
+	public void WithoutTheAndroidSideCancelStillLeaves() {
+		Restart();
+		Scenes.Register();
+		StandIn.LoadScene("SceneGameMultiplayer");
+		StandIn.Step();
+		Assert.True(StandIn.ClickButton("Cancel"));
+		Assert.Equal("SceneMain", Application.loadedLevelName);
 	}
 
 	[Fact]

@@ -111,6 +111,9 @@ public class ShipyardTests : World {
 		Assert.Equal(2f, Go("ShipProgressBarLife").GetComponent<dfProgressBar>().MaxValue);
 		Assert.True(Button("ShipButtonAddExtraHullShip").IsVisible);
 		Assert.False(Button("ShipButtonBuyShip").IsVisible);
+		ships.LoadDataShipGUI(Aircraft(2));
+		Assert.True(Button("ShipButtonBuyShip").IsVisible);
+		Assert.False(Button("ShipButtonAddExtraHullShip").IsVisible);
 		Assert.Equal("boton menu verde", Button("ButtonCorvette").BackgroundSprite);
 		Assert.Equal("boton menu marron candado", Button("ButtonBattleship").BackgroundSprite);
 		// the ship view hides the aircraft; its buttons show theirs through the aircraft view
