@@ -39,7 +39,7 @@ namespace UnityEngine {
 			AudioSource source = go.AddComponent<AudioSource>();
 			source.clip = clip;
 			source.Play();
-			Destroy(go, clip.length * (Time.timeScale < 0.01f ? 0.01f : Time.timeScale));
+			Destroy(go, clip.length);
 		}
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
