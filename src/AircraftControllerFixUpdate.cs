@@ -609,7 +609,7 @@ public class AircraftControllerFixUpdate : MonoBehaviour
 					GameController.getInstance().setPlayerlife(GameController.getInstance().getPlayerlife() - collision.GetComponent<Damage>().Damage);
 					
 					// Fire1 turns on below 75% life, for example 74 of 100.
-					if(GameController.getInstance().getPlayerlife()*1.0f/GameController.getInstance().getPlayerlifestart() < 0.75f){	
+					if(GameController.getInstance().getPlayerlife()/GameController.getInstance().getPlayerlifestart() < 0.75f){	
 						Fire1.SetActive(true);	
 					}
 					

@@ -130,7 +130,7 @@ public class CarrierController : MonoBehaviour {
 		case 6:{ myAircraft = GEAircraftType6;}break;	
 		}
 		
-		GEAircraft = (GameObject)Instantiate(myAircraft, GEInstantiateAircraft.transform.position, GEInstantiateAircraft.transform.rotation) as GameObject;
+		GEAircraft = Instantiate(myAircraft, GEInstantiateAircraft.transform.position, GEInstantiateAircraft.transform.rotation) as GameObject;
 		// The aircraft is given the carrier so it can refer back to it.
 		GEAircraft.GetComponent<AircraftControllerFixUpdate>().GECarrier= this.gameObject;
 		
@@ -395,14 +395,14 @@ public class CarrierController : MonoBehaviour {
 				{
 					GameController.getInstance().setPlayerlife(GameController.getInstance().getPlayerlife() - 0.1f);
 					
-					if(GameController.getInstance().getPlayerlife()*1f / GameController.getInstance().getPlayerlifestart() <0.75f)
+					if(GameController.getInstance().getPlayerlife() / GameController.getInstance().getPlayerlifestart() <0.75f)
 							Fire1.SetActive(true);
 					
-					if(GameController.getInstance().getPlayerlife()*1f / GameController.getInstance().getPlayerlifestart() <0.5f )
+					if(GameController.getInstance().getPlayerlife() / GameController.getInstance().getPlayerlifestart() <0.5f )
 						if(Application.platform != RuntimePlatform.Android) 
 							Fire2.SetActive(true);
 					
-					if(GameController.getInstance().getPlayerlife()*1f / GameController.getInstance().getPlayerlifestart() <0.25f && Fire3!=null)
+					if(GameController.getInstance().getPlayerlife() / GameController.getInstance().getPlayerlifestart() <0.25f && Fire3!=null)
 						Fire3.SetActive(true);
 					
 					if(GameController.getInstance().getPlayerlife() <= 0)
@@ -425,14 +425,14 @@ public class CarrierController : MonoBehaviour {
 					// Enemy contact costs a flat 0.2 life.
 					GameController.getInstance().setPlayerlife(GameController.getInstance().getPlayerlife() - 0.2f);
 					
-					if(GameController.getInstance().getPlayerlife()*1f / GameController.getInstance().getPlayerlifestart() <0.75f)
+					if(GameController.getInstance().getPlayerlife() / GameController.getInstance().getPlayerlifestart() <0.75f)
 							Fire1.SetActive(true);
 					
-					if(GameController.getInstance().getPlayerlife()*1f / GameController.getInstance().getPlayerlifestart() <0.5f )
+					if(GameController.getInstance().getPlayerlife() / GameController.getInstance().getPlayerlifestart() <0.5f )
 						if(Application.platform != RuntimePlatform.Android) 
 							Fire2.SetActive(true);
 					
-					if(GameController.getInstance().getPlayerlife()*1f / GameController.getInstance().getPlayerlifestart() <0.25f && Fire3!=null)
+					if(GameController.getInstance().getPlayerlife() / GameController.getInstance().getPlayerlifestart() <0.25f && Fire3!=null)
 						Fire3.SetActive(true);
 					
 					if(GameController.getInstance().getPlayerlife() <= 0)
@@ -457,14 +457,14 @@ public class CarrierController : MonoBehaviour {
 			{
 				GameController.getInstance().setPlayerlife(GameController.getInstance().getPlayerlife() - 0.1f);
 				
-				if(GameController.getInstance().getPlayerlife()*1f / GameController.getInstance().getPlayerlifestart() <0.75f)
+				if(GameController.getInstance().getPlayerlife() / GameController.getInstance().getPlayerlifestart() <0.75f)
 						Fire1.SetActive(true);
 				
-				if(GameController.getInstance().getPlayerlife()*1f / GameController.getInstance().getPlayerlifestart() <0.5f )
+				if(GameController.getInstance().getPlayerlife() / GameController.getInstance().getPlayerlifestart() <0.5f )
 					if(Application.platform != RuntimePlatform.Android) 
 						Fire2.SetActive(true);
 				
-				if(GameController.getInstance().getPlayerlife()*1f / GameController.getInstance().getPlayerlifestart() <0.25f && Fire3!=null)
+				if(GameController.getInstance().getPlayerlife() / GameController.getInstance().getPlayerlifestart() <0.25f && Fire3!=null)
 					Fire3.SetActive(true);
 				
 				if(GameController.getInstance().getPlayerlife() <= 0)
@@ -491,14 +491,14 @@ public class CarrierController : MonoBehaviour {
 			else			{
 				GameController.getInstance().setPlayerlife(GameController.getInstance().getPlayerlife() - c.gameObject.GetComponent<Bullet>().Danger);
 				
-				if(GameController.getInstance().getPlayerlife()*1f / GameController.getInstance().getPlayerlifestart() <0.75f)
+				if(GameController.getInstance().getPlayerlife() / GameController.getInstance().getPlayerlifestart() <0.75f)
 						Fire1.SetActive(true);
 				
-				if(GameController.getInstance().getPlayerlife()*1f / GameController.getInstance().getPlayerlifestart() <0.5f )
+				if(GameController.getInstance().getPlayerlife() / GameController.getInstance().getPlayerlifestart() <0.5f )
 					if(Application.platform != RuntimePlatform.Android) 
 						Fire2.SetActive(true);
 				
-				if(GameController.getInstance().getPlayerlife()*1f / GameController.getInstance().getPlayerlifestart() <0.25f && Fire3!=null)
+				if(GameController.getInstance().getPlayerlife() / GameController.getInstance().getPlayerlifestart() <0.25f && Fire3!=null)
 					Fire3.SetActive(true);
 				
 				if(GameController.getInstance().getPlayerlife() <= 0)
@@ -524,14 +524,14 @@ public class CarrierController : MonoBehaviour {
 			{
 				GameController.getInstance().setPlayerlife(GameController.getInstance().getPlayerlife() - c.gameObject.GetComponent<Mines>().Danger);
 				
-				if(GameController.getInstance().getPlayerlife()*1f / GameController.getInstance().getPlayerlifestart() <0.75f)
+				if(GameController.getInstance().getPlayerlife() / GameController.getInstance().getPlayerlifestart() <0.75f)
 						Fire1.SetActive(true);
 				
-				if(GameController.getInstance().getPlayerlife()*1f / GameController.getInstance().getPlayerlifestart() <0.5f )
+				if(GameController.getInstance().getPlayerlife() / GameController.getInstance().getPlayerlifestart() <0.5f )
 					if(Application.platform != RuntimePlatform.Android) 
 						Fire2.SetActive(true);
 				
-				if(GameController.getInstance().getPlayerlife()*1f / GameController.getInstance().getPlayerlifestart() <0.25f && Fire3!=null)
+				if(GameController.getInstance().getPlayerlife() / GameController.getInstance().getPlayerlifestart() <0.25f && Fire3!=null)
 					Fire3.SetActive(true);
 				
 				// The full Deceleration is removed per mine hit, not per second, e.g. Speed 10
@@ -564,14 +564,14 @@ public class CarrierController : MonoBehaviour {
 			{
 				GameController.getInstance().setPlayerlife(GameController.getInstance().getPlayerlife() - c.gameObject.GetComponent<BulletSubmarine>().Danger);
 				
-				if(GameController.getInstance().getPlayerlife()*1f / GameController.getInstance().getPlayerlifestart() <0.75f)
+				if(GameController.getInstance().getPlayerlife() / GameController.getInstance().getPlayerlifestart() <0.75f)
 						Fire1.SetActive(true);
 				
-				if(GameController.getInstance().getPlayerlife()*1f / GameController.getInstance().getPlayerlifestart() <0.5f )
+				if(GameController.getInstance().getPlayerlife() / GameController.getInstance().getPlayerlifestart() <0.5f )
 					if(Application.platform != RuntimePlatform.Android) 
 						Fire2.SetActive(true);
 				
-				if(GameController.getInstance().getPlayerlife()*1f / GameController.getInstance().getPlayerlifestart() <0.25f && Fire3!=null)
+				if(GameController.getInstance().getPlayerlife() / GameController.getInstance().getPlayerlifestart() <0.25f && Fire3!=null)
 					Fire3.SetActive(true);
 				
 				if(GameController.getInstance().getPlayerlife() <= 0)

@@ -290,7 +290,7 @@ public class EnemyAiAircraft : MonoBehaviour
             	
             	// Fire1 is shown once health drops below half of its starting value, e.g. start
             	// 1.0, after a 0.6 hit 0.4 / 1.0 = 0.4 < 0.5.
-            	if(enemylive * 1f / enemylivestart < 0.5f) {
+            	if(enemylive / enemylivestart < 0.5f) {
             	    Fire1.SetActive(true);
             	}
             }
@@ -318,7 +318,7 @@ public class EnemyAiAircraft : MonoBehaviour
 	            }
             	enemylive = enemylive - c.gameObject.GetComponent<BulletAircraft>().Danger;
             	
-            	if(enemylive * 1f / enemylivestart < 0.5f) {
+            	if(enemylive / enemylivestart < 0.5f) {
             	    Fire1.SetActive(true);
             	}
             }

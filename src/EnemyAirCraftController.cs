@@ -345,10 +345,10 @@ public class EnemyAirCraftController : MonoBehaviour
 						} else {
 						enemylive = enemylive - 0.2f;
 
-							if ((enemylive*1.0f / enemylivestart) < 0.5f) {
+							if ((enemylive / enemylivestart) < 0.5f) {
 								Fire1.SetActive (true);
 							}
-							if ((enemylive*1.0f / enemylivestart )< 0.25f) {
+							if ((enemylive / enemylivestart )< 0.25f) {
 								Fire2.SetActive (true);
 							}
 						}
@@ -389,11 +389,11 @@ public class EnemyAirCraftController : MonoBehaviour
 
                     // Burning depends on the ratio to starting health. With a start of 1 and a 0.6
                     // hit, 0.4 < 0.5 lights Fire1, and falling below 0.25 lights Fire2 as well.
-                    if ((enemylive * 1.0f / enemylivestart) < 0.5f)
+                    if ((enemylive / enemylivestart) < 0.5f)
                     {
                         Fire1.SetActive(true);
                     }
-                    if ((enemylive * 1.0f / enemylivestart) < 0.25f)
+                    if ((enemylive / enemylivestart) < 0.25f)
                     {
                         Fire2.SetActive(true);
                     }
@@ -436,11 +436,11 @@ public class EnemyAirCraftController : MonoBehaviour
                 enemylive = enemylive - c.gameObject.GetComponent<BulletAircraft>().Danger;
 
 
-                if ((enemylive * 1.0f / enemylivestart) < 0.5f)
+                if ((enemylive / enemylivestart) < 0.5f)
                 {
                     Fire1.SetActive(true);
                 }
-                if ((enemylive * 1.0f / enemylivestart) < 0.25f)
+                if ((enemylive / enemylivestart) < 0.25f)
                 {
                     Fire2.SetActive(true);
                 }
@@ -498,10 +498,10 @@ public class EnemyAirCraftController : MonoBehaviour
 			
 						// This path lights Fire1 once health drops below 70% of its start, not
 						// 50%.
-						if ((enemylive*1.0f / enemylivestart )< 0.7f) {
+						if ((enemylive / enemylivestart )< 0.7f) {
 								Fire1.SetActive (true);
 						}
-						if ((enemylive*1.0f / enemylivestart) < 0.25f) {
+						if ((enemylive / enemylivestart) < 0.25f) {
 								Fire2.SetActive (true);
 						}
 									if(enemylive <= 0){

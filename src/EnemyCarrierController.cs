@@ -91,13 +91,13 @@ public class EnemyCarrierController : MonoBehaviour {
 			
 				// Ratio of remaining to starting health; with enemylivestart 2, Fire1 shows below
 				// 1.5, Fire2 below 1.0, Fire4 below 0.5. Earlier fires stay on once set.
-				if((enemylive*1f/enemylivestart)<0.75f) {
+				if((enemylive/enemylivestart)<0.75f) {
 					Fire1.SetActive(true);
 				}
-				if((enemylive*1f/enemylivestart)<0.50f) {
+				if((enemylive/enemylivestart)<0.50f) {
 					Fire2.SetActive(true);
 				}
-				if((enemylive*1f/enemylivestart)<0.25f) {
+				if((enemylive/enemylivestart)<0.25f) {
 					Fire4.SetActive(true);
 					if(Application.platform!=RuntimePlatform.Android) {
 						Fire5.SetActive(true);
@@ -137,13 +137,13 @@ public class EnemyCarrierController : MonoBehaviour {
 					// Health can go below zero here; death is only triggered by the next hit.
 					enemylive=enemylive-c.gameObject.GetComponent<Bullet>().Danger;
 			
-					if((enemylive*1f/enemylivestart)<0.75f) {
+					if((enemylive/enemylivestart)<0.75f) {
 						Fire1.SetActive(true);
 					}
-					if((enemylive*1f/enemylivestart)<0.50f) {
+					if((enemylive/enemylivestart)<0.50f) {
 						Fire2.SetActive(true);
 					}
-					if((enemylive*1f/enemylivestart)<0.25f) {
+					if((enemylive/enemylivestart)<0.25f) {
 						Fire4.SetActive(true);
 						if(Application.platform!=RuntimePlatform.Android) {
 							Fire5.SetActive(true);

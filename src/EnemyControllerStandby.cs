@@ -59,13 +59,13 @@ public class EnemyControllerStandby : MonoBehaviour {
 				
 				// Fires turn on below 75, 50 and 25 percent; with enemylive 1, four rams leave 0.2
 				// and all three burn.
-				if((enemylive*1f/enemylivestart)<0.75f){					
+				if((enemylive/enemylivestart)<0.75f){					
 					Fire1.SetActive(true);
 				}
-				if((enemylive*1f/enemylivestart)<0.5f){					
+				if((enemylive/enemylivestart)<0.5f){					
 					Fire2.SetActive(true);
 				}
-				if((enemylive*1f/enemylivestart)<0.25f){					
+				if((enemylive/enemylivestart)<0.25f){					
 					Fire3.SetActive(true);
 				}
 				
@@ -103,13 +103,13 @@ public class EnemyControllerStandby : MonoBehaviour {
 				
 				
 				
-				if((enemylive*1f/enemylivestart)<0.75f){					
+				if((enemylive/enemylivestart)<0.75f){					
 					Fire1.SetActive(true);
 				}
-				if((enemylive*1f/enemylivestart)<0.5f){					
+				if((enemylive/enemylivestart)<0.5f){					
 					Fire2.SetActive(true);
 				}
-				if((enemylive*1f/enemylivestart)<0.25f){					
+				if((enemylive/enemylivestart)<0.25f){					
 					Fire3.SetActive(true);
 				}
 				

@@ -145,7 +145,7 @@ public class GameMenuInfo : MonoBehaviour, WebServiceInterface {
         // The health bar width is life / start life times the bar width. For example, life 50 of
         // 100 on a 1000 px screen gives 0.5 * 600 = 300 px. Start life must be non-zero, or the
         // width becomes infinite or NaN.
-        float aux = (GameController.getInstance().getPlayerlife() * 1.0F / GameController.getInstance().getPlayerlifestart() * 1.0F) * Screen.width * 0.6f;
+        float aux = (GameController.getInstance().getPlayerlife() / GameController.getInstance().getPlayerlifestart()) * Screen.width * 0.6f;
         GUI.DrawTexture(new Rect(0, 0, Screen.width * 0.6f, Screen.height * 0.10f), bgImage, ScaleMode.StretchToFill);
 
 
@@ -206,7 +206,7 @@ public class GameMenuInfo : MonoBehaviour, WebServiceInterface {
 
         GUI.matrix = Matrix4x4.TRS(new Vector3(Screen.width - 360 * GUIsF.x, 700 * GUIsF.y, 0), Quaternion.identity, GUIsF);
 
-        if (GUI.Button(new Rect(0, 0, 315 * 1f, 212 * 1f), "Menu", GuiStyleGameMenuButton)) {
+        if (GUI.Button(new Rect(0, 0, 315, 212), "Menu", GuiStyleGameMenuButton)) {
             GameMenuInfo.ShowMenu = false;
             ShowScreenMenu = false;
             GameController.getInstance().setGameOver(false);
@@ -223,7 +223,7 @@ public class GameMenuInfo : MonoBehaviour, WebServiceInterface {
 
         GUI.matrix = Matrix4x4.TRS(new Vector3(40 * GUIsF.x, 700 * GUIsF.y, 0), Quaternion.identity, GUIsF);
 
-        if (GUI.Button(new Rect(0, 0, 315 * 1f, 212 * 1f), "Try Again!", GuiStyleGameMenuButton)) {
+        if (GUI.Button(new Rect(0, 0, 315, 212), "Try Again!", GuiStyleGameMenuButton)) {
             GameMenuInfo.ShowMenu = false;
             ShowScreenMenu = false;
             // Resets the controller state before reloading, so the retried level does not start
@@ -347,7 +347,7 @@ public class GameMenuInfo : MonoBehaviour, WebServiceInterface {
 
         GUI.matrix = Matrix4x4.TRS(new Vector3(802 * GUIsF.x, 700 * GUIsF.y, 0), Quaternion.identity, GUIsF);
 
-        if (GUI.Button(new Rect(0, 0, 315 * 1f, 212 * 1f), "Menu", GuiStyleGameMenuButton)) {
+        if (GUI.Button(new Rect(0, 0, 315, 212), "Menu", GuiStyleGameMenuButton)) {
             GameMenuInfo.ShowMenu = false;
             ShowScreenMenu = false;
             GameController.getInstance().setGameOver(false);
@@ -383,7 +383,7 @@ public class GameMenuInfo : MonoBehaviour, WebServiceInterface {
         GUI.Label(new Rect(Screen.width / 2 - Screen.width * 0.07f, Screen.height / 2 - Screen.height * 0.15f, Screen.width * 0.20f, Screen.height * 0.14f), "Menu", GuiStyleGameMenuLabel);
         GUI.matrix = Matrix4x4.TRS(new Vector3(Screen.width - 360 * GUIsF.x, 700 * GUIsF.y, 0), Quaternion.identity, GUIsF);
 
-        if (GUI.Button(new Rect(0, 0, 315 * 1f, 212 * 1f), "Exit", GuiStyleGameMenuButton)) {
+        if (GUI.Button(new Rect(0, 0, 315, 212), "Exit", GuiStyleGameMenuButton)) {
             Time.timeScale = 1;
             GameMenuInfo.ShowMenu = false;
             ShowScreenMenu = false;
@@ -396,7 +396,7 @@ public class GameMenuInfo : MonoBehaviour, WebServiceInterface {
         }
         GUI.matrix = Matrix4x4.TRS(new Vector3(40 * GUIsF.x, 700 * GUIsF.y, 0), Quaternion.identity, GUIsF);
 
-        if (GUI.Button(new Rect(0, 0, 315 * 1f, 212 * 1f), "Back", GuiStyleGameMenuButton)) {
+        if (GUI.Button(new Rect(0, 0, 315, 212), "Back", GuiStyleGameMenuButton)) {
             Time.timeScale = 1;
             // Back shows the joystick panel again, which the Menu button hid.
             if ((PanelJoystick != null)) {

@@ -143,9 +143,9 @@ public class GameMenuInfoMultiplayer : MonoBehaviour
 		// Barra de vida life
 		GUI.BeginGroup(new Rect(Screen.width/2-Screen.width*0.25f,admobandroid, Screen.width*0.5f, Screen.height*0.1f),bgImage,progress_empty);
 			GUI.Box(new Rect(0,0, Screen.width*0.5f, Screen.height*0.1f),bgImage, progress_full);
-			// Fraction of life left times half the screen width; the 1.0f forces float division.
+			// Fraction of life left times half the screen width.
 			// Example: life 30 of 100 on a 1920-wide screen gives 0.3 * 960 = 288 pixels.
-			float LengthBar = GameController.getInstance().getPlayerlife()*1.0f  / GameController.getInstance().getPlayerlifestart()*Screen.width*0.5f;
+			float LengthBar = GameController.getInstance().getPlayerlife() / GameController.getInstance().getPlayerlifestart()*Screen.width*0.5f;
 			// This group clips the full-width foreground to LengthBar, so the bar image is cropped
 			// rather than squashed.
 			GUI.BeginGroup(new Rect(0,0, LengthBar, Screen.height*0.1f));

@@ -128,7 +128,7 @@ public class Levels : MonoBehaviour {
 			break;
 		}
 
-		if(!Application.loadedLevelName.ToString().Equals("SceneGameMultiplayer")){
+		if(!Application.loadedLevelName.Equals("SceneGameMultiplayer")){
 			switch (gGameController.getGamelevelselected()) {
 			case 1:
 				// posição do player
@@ -170,7 +170,7 @@ public class Levels : MonoBehaviour {
 				// posição do player
 				PlayerStartPosition = GameObject.FindGameObjectWithTag("playerstartpositionb");
 				if (PlayerStartPosition != null) {
-					PlayerShip = (GameObject)Instantiate (Player, PlayerStartPosition.transform.position, PlayerStartPosition.transform.rotation) as GameObject;
+					PlayerShip = Instantiate (Player, PlayerStartPosition.transform.position, PlayerStartPosition.transform.rotation) as GameObject;
 				}
 				
 				//Positionamento dos inimigos
@@ -205,7 +205,7 @@ public class Levels : MonoBehaviour {
 				// posição do player
 				PlayerStartPosition = GameObject.FindGameObjectWithTag("playerstartpositiona");
 				if (PlayerStartPosition != null) {
-					PlayerShip = (GameObject)Instantiate (Player, PlayerStartPosition.transform.position, PlayerStartPosition.transform.rotation) as GameObject;
+					PlayerShip = Instantiate (Player, PlayerStartPosition.transform.position, PlayerStartPosition.transform.rotation) as GameObject;
 				}
 				
 				//Positionamento dos inimigos
@@ -242,7 +242,7 @@ public class Levels : MonoBehaviour {
 				// posição do player
 				PlayerStartPosition = GameObject.FindGameObjectWithTag("playerstartpositionb");
 				if (PlayerStartPosition != null) {
-					PlayerShip = (GameObject)Instantiate (Player, PlayerStartPosition.transform.position, PlayerStartPosition.transform.rotation) as GameObject;
+					PlayerShip = Instantiate (Player, PlayerStartPosition.transform.position, PlayerStartPosition.transform.rotation) as GameObject;
 				}
 				
 				//Positionamento dos inimigos
@@ -279,7 +279,7 @@ public class Levels : MonoBehaviour {
 				// posição do player
 				PlayerStartPosition = GameObject.FindGameObjectWithTag("playerstartpositiona");
 				if (PlayerStartPosition != null) {
-					PlayerShip = (GameObject)Instantiate (Player, PlayerStartPosition.transform.position, PlayerStartPosition.transform.rotation) as GameObject;
+					PlayerShip = Instantiate (Player, PlayerStartPosition.transform.position, PlayerStartPosition.transform.rotation) as GameObject;
 				}
 				
 				//Positionamento dos inimigos
@@ -316,7 +316,7 @@ public class Levels : MonoBehaviour {
 				// posição do player
 				PlayerStartPosition = GameObject.FindGameObjectWithTag("playerstartpositionb");
 				if (PlayerStartPosition != null) {
-					PlayerShip = (GameObject)Instantiate (Player, PlayerStartPosition.transform.position, PlayerStartPosition.transform.rotation) as GameObject;
+					PlayerShip = Instantiate (Player, PlayerStartPosition.transform.position, PlayerStartPosition.transform.rotation) as GameObject;
 				}
 				
 				//Positionamento dos inimigos
@@ -353,7 +353,7 @@ public class Levels : MonoBehaviour {
 				// posição do player
 				PlayerStartPosition = GameObject.FindGameObjectWithTag("playerstartpositiona");
 				if (PlayerStartPosition != null) {
-					PlayerShip = (GameObject)Instantiate (Player, PlayerStartPosition.transform.position, PlayerStartPosition.transform.rotation) as GameObject;
+					PlayerShip = Instantiate (Player, PlayerStartPosition.transform.position, PlayerStartPosition.transform.rotation) as GameObject;
 				}
 				
 				//Positionamento dos inimigos
@@ -389,7 +389,7 @@ public class Levels : MonoBehaviour {
 				// posição do player
 				PlayerStartPosition = GameObject.FindGameObjectWithTag("playerstartpositionb");
 				if (PlayerStartPosition != null) {
-					PlayerShip = (GameObject)Instantiate (Player, PlayerStartPosition.transform.position, PlayerStartPosition.transform.rotation) as GameObject;
+					PlayerShip = Instantiate (Player, PlayerStartPosition.transform.position, PlayerStartPosition.transform.rotation) as GameObject;
 				}
 				
 				//Positionamento dos inimigos
@@ -420,7 +420,7 @@ public class Levels : MonoBehaviour {
 				// posição do player
 				PlayerStartPosition = GameObject.FindGameObjectWithTag("playerstartpositiona");
 				if (PlayerStartPosition != null) {
-					PlayerShip = (GameObject)Instantiate (Player, PlayerStartPosition.transform.position, PlayerStartPosition.transform.rotation) as GameObject;
+					PlayerShip = Instantiate (Player, PlayerStartPosition.transform.position, PlayerStartPosition.transform.rotation) as GameObject;
 				}
 				
 				//Positionamento dos inimigos
@@ -449,7 +449,7 @@ public class Levels : MonoBehaviour {
 			// posição do player
 			PlayerStartPosition = GameObject.FindGameObjectWithTag("playerstartpositiona");
 			if (PlayerStartPosition != null) {
-				PlayerShip = (GameObject)Instantiate (Player, PlayerStartPosition.transform.position, PlayerStartPosition.transform.rotation) as GameObject;
+				PlayerShip = Instantiate (Player, PlayerStartPosition.transform.position, PlayerStartPosition.transform.rotation) as GameObject;
 			}
 			
 			//Positionamento dos inimigos

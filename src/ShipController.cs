@@ -306,16 +306,16 @@ public class ShipController : MonoBehaviour {
 					GameController.getInstance().setPlayerlife(GameController.getInstance().getPlayerlife()-0.1f);
 					// Fire thresholds are fractions of the starting life: below 75%, 50% and 25%.
 					// Fires are only ever switched on here.
-					if(GameController.getInstance().getPlayerlife()*1.0f/GameController.getInstance().getPlayerlifestart()<0.75f)
+					if(GameController.getInstance().getPlayerlife()/GameController.getInstance().getPlayerlifestart()<0.75f)
 					{
 						Fire1.SetActive(true);
 					}
 					// Fire2 is skipped on Android.
-					if(GameController.getInstance().getPlayerlife()*1.0f/GameController.getInstance().getPlayerlifestart()<0.5f && Application.platform != RuntimePlatform.Android)
+					if(GameController.getInstance().getPlayerlife()/GameController.getInstance().getPlayerlifestart()<0.5f && Application.platform != RuntimePlatform.Android)
 					{
 						Fire2.SetActive(true);
 					}
-					if(GameController.getInstance().getPlayerlife()*1.0f/GameController.getInstance().getPlayerlifestart()<0.25f && Fire3 != null)
+					if(GameController.getInstance().getPlayerlife()/GameController.getInstance().getPlayerlifestart()<0.25f && Fire3 != null)
 					{
 						Fire3.SetActive(true);
 					}
@@ -336,15 +336,15 @@ public class ShipController : MonoBehaviour {
 				}else{
 
 					GameController.getInstance().setPlayerlife(GameController.getInstance().getPlayerlife()-0.2f);
-					if(GameController.getInstance().getPlayerlife()*1.0f/GameController.getInstance().getPlayerlifestart()<0.75f)
+					if(GameController.getInstance().getPlayerlife()/GameController.getInstance().getPlayerlifestart()<0.75f)
 					{
 						Fire1.SetActive(true);
 					}
-					if(GameController.getInstance().getPlayerlife()*1.0f/GameController.getInstance().getPlayerlifestart()<0.5f && Application.platform != RuntimePlatform.Android)
+					if(GameController.getInstance().getPlayerlife()/GameController.getInstance().getPlayerlifestart()<0.5f && Application.platform != RuntimePlatform.Android)
 					{
 						Fire2.SetActive(true);
 					}
-					if(GameController.getInstance().getPlayerlife()*1.0f/GameController.getInstance().getPlayerlifestart()<0.25f && Fire3 != null)
+					if(GameController.getInstance().getPlayerlife()/GameController.getInstance().getPlayerlifestart()<0.25f && Fire3 != null)
 					{
 						Fire3.SetActive(true);
 					}
@@ -369,15 +369,15 @@ public class ShipController : MonoBehaviour {
 				}else{
 
 					GameController.getInstance().setPlayerlife(GameController.getInstance().getPlayerlife()-0.1f);
-					if(GameController.getInstance().getPlayerlife()*1.0f/GameController.getInstance().getPlayerlifestart()<0.75f)
+					if(GameController.getInstance().getPlayerlife()/GameController.getInstance().getPlayerlifestart()<0.75f)
 					{
 						Fire1.SetActive(true);
 					}
-					if(GameController.getInstance().getPlayerlife()*1.0f/GameController.getInstance().getPlayerlifestart()<0.5f && Application.platform != RuntimePlatform.Android)
+					if(GameController.getInstance().getPlayerlife()/GameController.getInstance().getPlayerlifestart()<0.5f && Application.platform != RuntimePlatform.Android)
 					{
 						Fire2.SetActive(true);
 					}
-					if(GameController.getInstance().getPlayerlife()*1.0f/GameController.getInstance().getPlayerlifestart()<0.25f && Fire3 != null)
+					if(GameController.getInstance().getPlayerlife()/GameController.getInstance().getPlayerlifestart()<0.25f && Fire3 != null)
 					{
 						Fire3.SetActive(true);
 					}
@@ -403,15 +403,15 @@ public class ShipController : MonoBehaviour {
 					// Damage comes from the hitting object's Danger value, so that object must
 					// carry a Bullet component.
 					GameController.getInstance().setPlayerlife(GameController.getInstance().getPlayerlife()-c.gameObject.GetComponent<Bullet>().Danger);
-					if(GameController.getInstance().getPlayerlife()*1.0f/GameController.getInstance().getPlayerlifestart()<0.75f)
+					if(GameController.getInstance().getPlayerlife()/GameController.getInstance().getPlayerlifestart()<0.75f)
 					{
 						Fire1.SetActive(true);
 					}
-					if(GameController.getInstance().getPlayerlife()*1.0f/GameController.getInstance().getPlayerlifestart()<0.5f && Application.platform != RuntimePlatform.Android)
+					if(GameController.getInstance().getPlayerlife()/GameController.getInstance().getPlayerlifestart()<0.5f && Application.platform != RuntimePlatform.Android)
 					{
 						Fire2.SetActive(true);
 					}
-					if(GameController.getInstance().getPlayerlife()*1.0f/GameController.getInstance().getPlayerlifestart()<0.25f && Fire3 != null)
+					if(GameController.getInstance().getPlayerlife()/GameController.getInstance().getPlayerlifestart()<0.25f && Fire3 != null)
 					{
 						Fire3.SetActive(true);
 					}
@@ -439,15 +439,15 @@ public class ShipController : MonoBehaviour {
 
 				}else{
 					GameController.getInstance().setPlayerlife(GameController.getInstance().getPlayerlife()-c.gameObject.GetComponent<Mines>().Danger);
-					if(GameController.getInstance().getPlayerlife()*1.0f/GameController.getInstance().getPlayerlifestart()<0.75f)
+					if(GameController.getInstance().getPlayerlife()/GameController.getInstance().getPlayerlifestart()<0.75f)
 					{
 						Fire1.SetActive(true);
 					}
-					if(GameController.getInstance().getPlayerlife()*1.0f/GameController.getInstance().getPlayerlifestart()<0.5f && Application.platform != RuntimePlatform.Android)
+					if(GameController.getInstance().getPlayerlife()/GameController.getInstance().getPlayerlifestart()<0.5f && Application.platform != RuntimePlatform.Android)
 					{
 						Fire2.SetActive(true);
 					}
-					if(GameController.getInstance().getPlayerlife()*1.0f/GameController.getInstance().getPlayerlifestart()<0.25f && Fire3 != null)
+					if(GameController.getInstance().getPlayerlife()/GameController.getInstance().getPlayerlifestart()<0.25f && Fire3 != null)
 					{
 						Fire3.SetActive(true);
 					}
@@ -478,15 +478,15 @@ public class ShipController : MonoBehaviour {
 
 				}else{
 					GameController.getInstance().setPlayerlife(GameController.getInstance().getPlayerlife()-c.gameObject.GetComponent<BulletSubmarine>().Danger);
-					if(GameController.getInstance().getPlayerlife()*1.0f/GameController.getInstance().getPlayerlifestart()<0.75f)
+					if(GameController.getInstance().getPlayerlife()/GameController.getInstance().getPlayerlifestart()<0.75f)
 					{
 						Fire1.SetActive(true);
 					}
-					if(GameController.getInstance().getPlayerlife()*1.0f/GameController.getInstance().getPlayerlifestart()<0.5f && Application.platform != RuntimePlatform.Android)
+					if(GameController.getInstance().getPlayerlife()/GameController.getInstance().getPlayerlifestart()<0.5f && Application.platform != RuntimePlatform.Android)
 					{
 						Fire2.SetActive(true);
 					}
-					if(GameController.getInstance().getPlayerlife()*1.0f/GameController.getInstance().getPlayerlifestart()<0.25f && Fire3 != null)
+					if(GameController.getInstance().getPlayerlife()/GameController.getInstance().getPlayerlifestart()<0.25f && Fire3 != null)
 					{
 						Fire3.SetActive(true);
 					}

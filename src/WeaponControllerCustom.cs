@@ -158,7 +158,7 @@ public class WeaponControllerCustom : MonoBehaviour
 		
 		// Adds gravity on y, which only the x part uses afterwards, so it does not affect turret
 		// turning.
-		directionVector +=  UnityEngine.Physics.gravity * UnityEngine.Time.deltaTime * 3.0f * 1.0f;
+		directionVector +=  UnityEngine.Physics.gravity * UnityEngine.Time.deltaTime * 3.0f;
 		
 		directionVector *=  5.888f;
 		
