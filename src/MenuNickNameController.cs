@@ -51,8 +51,7 @@ public class MenuNickNameController : MonoBehaviour, WebServiceInterface
 	{
 		// Only operation 5, the result of the ranking post sent above, is handled; others are
 		// ignored.
-		int status = operation;
-		switch (status)
+		switch (operation)
 		{
 		case 5:
 			geLoading.SetActive(false);

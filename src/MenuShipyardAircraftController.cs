@@ -328,8 +328,7 @@ public class MenuShipyardAircraftController : MonoBehaviour {
 		}
 		// Runs after the green/locked pass so the vehicle being shown ends up blue and overrides
 		// that colour.
-		int vacio=datavehicle_aux.getVehicleid();
-		switch(vacio){
+		switch(datavehicle_aux.getVehicleid()){
 		case 1:
 			referencesDaikonMenuShipyard.ButtonAircraftType1.GetComponent<dfButton>().BackgroundSprite="boton menu azul";
 			break;

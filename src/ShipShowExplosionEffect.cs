@@ -17,7 +17,7 @@ public class ShipShowExplosionEffect : MonoBehaviour {
 	void OnTriggerEnter(Collider c) {
 
 			// Fires for every collider entering, so repeated contacts spawn repeated explosions.
-			GameObject ExplodeAircraft = (GameObject)Instantiate(Explosion, transform.position, transform.rotation);               
+			Instantiate(Explosion, transform.position, transform.rotation);               
 			
 		}
 

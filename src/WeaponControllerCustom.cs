@@ -508,23 +508,20 @@ public class WeaponControllerCustom : MonoBehaviour
 				shot.transform.Rotate (0.0f, 90.0f, 0.0f);
 				// Keeps the shell from colliding with this ship's own collider at spawn.
 				Physics.IgnoreCollision (shot.collider, transform.rigidbody.collider);
-				var spd = bulletSpeed;
-				shot.rigidbody.AddForce (canon.transform.forward * spd);
+				shot.rigidbody.AddForce (canon.transform.forward * bulletSpeed);
 				
 				if(canon2!=null){
 					shot = Instantiate (projectile, canon2.transform.position, canon2.transform.rotation) as GameObject;
 					shot.transform.Rotate (0.0f, 90.0f, 0.0f);
 					Physics.IgnoreCollision (shot.collider, transform.rigidbody.collider);
-					spd = bulletSpeed;
-					shot.rigidbody.AddForce (canon2.transform.forward * spd);
+					shot.rigidbody.AddForce (canon2.transform.forward * bulletSpeed);
 				}
 				
 				if(canon3!=null){
 					shot = Instantiate (projectile, canon3.transform.position, canon3.transform.rotation) as GameObject;
 					shot.transform.Rotate (0.0f, 90.0f, 0.0f);
 					Physics.IgnoreCollision (shot.collider, transform.rigidbody.collider);
-					spd = bulletSpeed;
-					shot.rigidbody.AddForce (canon3.transform.forward * spd);
+					shot.rigidbody.AddForce (canon3.transform.forward * bulletSpeed);
 				}
 				
 				// The main guns reload in a fixed 2 seconds, separate from
@@ -548,8 +545,7 @@ public class WeaponControllerCustom : MonoBehaviour
 					audio.PlayOneShot (vaudioshoot);
 					var shot = Instantiate (projectileSubmarine , CanonSubmarine1.transform.position, CanonSubmarine1.transform.rotation) as GameObject;
 					Physics.IgnoreCollision (shot.collider, transform.rigidbody.collider);
-					var spd = bulletSpeedEnemySubmarine;
-					shot.rigidbody.AddForce (CanonSubmarine1.transform.forward * spd);
+					shot.rigidbody.AddForce (CanonSubmarine1.transform.forward * bulletSpeedEnemySubmarine);
 					
 					if(CanonSubmarine3!=null){
 						// Only CanonSubmarine3 is null-checked, so its particle system must be set
@@ -559,8 +555,7 @@ public class WeaponControllerCustom : MonoBehaviour
 						audio.PlayOneShot (vaudioshoot);
 						shot = Instantiate (projectileSubmarine, CanonSubmarine3.transform.position, CanonSubmarine3.transform.rotation) as GameObject;
 						Physics.IgnoreCollision (shot.collider, transform.rigidbody.collider);
-						spd = bulletSpeedEnemySubmarine;
-						shot.rigidbody.AddForce (CanonSubmarine3.transform.forward * spd);
+						shot.rigidbody.AddForce (CanonSubmarine3.transform.forward * bulletSpeedEnemySubmarine);
 					}
 					
 					StartCoroutine(ShootBarrelSubmarineRight(TimeShootEnemySubmarine));
@@ -575,8 +570,7 @@ public class WeaponControllerCustom : MonoBehaviour
 				audio.PlayOneShot (vaudioshoot);
 				var shot = Instantiate (projectileSubmarine, CanonSubmarine2.transform.position, CanonSubmarine2.transform.rotation) as GameObject;
 				Physics.IgnoreCollision (shot.collider, transform.rigidbody.collider);
-				var spd = bulletSpeedEnemySubmarine;
-				shot.rigidbody.AddForce (CanonSubmarine2.transform.forward * spd);
+				shot.rigidbody.AddForce (CanonSubmarine2.transform.forward * bulletSpeedEnemySubmarine);
 				
 				if(CanonSubmarine4!=null){
 					CanonFireSubmarine4.Play ();	
@@ -584,8 +578,7 @@ public class WeaponControllerCustom : MonoBehaviour
 					audio.PlayOneShot (vaudioshoot);
 					shot = Instantiate (projectileSubmarine, CanonSubmarine4.transform.position, CanonSubmarine4.transform.rotation) as GameObject;
 					Physics.IgnoreCollision (shot.collider, transform.rigidbody.collider);
-					spd = bulletSpeedEnemySubmarine;
-					shot.rigidbody.AddForce (CanonSubmarine4.transform.forward * spd);
+					shot.rigidbody.AddForce (CanonSubmarine4.transform.forward * bulletSpeedEnemySubmarine);
 				}
 				
 				StartCoroutine(ShootBarrelSubmarineLeft(TimeShootEnemySubmarine));
