@@ -53,10 +53,10 @@ public class MenuNickNameController : MonoBehaviour, WebServiceInterface
 		// ignored.
 		switch (operation)
 		{
-		case 5:
+		case WebServiceController.operationPostRanking:
 			geLoading.SetActive(false);
 			//preguntar si falla por faltarme cobertura
-			if(HTTP_StatusCode==200)
+			if(HTTP_StatusCode==(int)WebServiceController.RespuestaHTTP.respuestaHTTPOK)
 			{
 				gePanelNickName.SetActive(false);
 				dfPanelMain.IsEnabled= true;

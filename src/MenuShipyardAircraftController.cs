@@ -172,10 +172,10 @@ public class MenuShipyardAircraftController : MonoBehaviour {
 	//Metodo que detecta el tipo de boton y ejecuta la accion
 	public void onClick(int actionbutton, ObjectVehicles vehicle){
 		switch(actionbutton){
-		case 1://vista del aircraft
+		case (int)ActionButton.viewaircraft://vista del aircraft
 			LoadDataShipGUI(vehicle);
 			break;
-		case 2://boton comprar
+		case (int)ActionButton.buyaircraft://boton comprar
 			// The free edition only allows buying vehicles whose type is 1; the full edition
 			// allows any type.
 			if(!SystemConfig.getInstance().getAppFree() || (SystemConfig.getInstance().getAppFree() && vehicle.getTypeVehicle()==1)){
@@ -199,7 +199,7 @@ public class MenuShipyardAircraftController : MonoBehaviour {
 				}
 			}
 			break;
-		case 3://Aumentar vida
+		case (int)ActionButton.addextrahullaircraft://Aumentar vida
 			// The cap is checked before the increment, so the last purchase can push life past
 			// getMaxLife. For example, life 1.5 plus extra 0.4 with 0.2 per purchase and a max of
 			// 2 gives 2.1.
@@ -225,7 +225,7 @@ public class MenuShipyardAircraftController : MonoBehaviour {
 				}
 			}
 			break;
-		case 4://Aumentar ataque
+		case (int)ActionButton.addextradamageaircraft://Aumentar ataque
 			// Same credit and cap rules as the hull upgrade, applied to damage.
 			if(GameDataCloud.getInstance().getCredits()-vehicle.getCreditsDanger()>=0 && vehicle.getDanger()+vehicle.getExtradanger()<vehicle.getMaxDanger())
 			{
@@ -247,7 +247,7 @@ public class MenuShipyardAircraftController : MonoBehaviour {
 				}
 			}
 			break;
-		case 5://Incrementar mas velocidad Maxima
+		case (int)ActionButton.addextraspeedmaxaircraft://Incrementar mas velocidad Maxima
 			// Same credit and cap rules as the hull upgrade, applied to top speed.
 			if(GameDataCloud.getInstance().getCredits()-vehicle.getCreditsVelocity()>=0 && vehicle.getVelocity()+vehicle.getExtravelocity()<vehicle.getMaxVelocity())
 			{
@@ -269,7 +269,7 @@ public class MenuShipyardAircraftController : MonoBehaviour {
 				}
 			}
 			break;
-		case 6://Incremento de Aceleracion
+		case (int)ActionButton.addextraacelerationaircraft://Incremento de Aceleracion
 			// Same credit and cap rules as the hull upgrade, applied to acceleration.
 			if(GameDataCloud.getInstance().getCredits()-vehicle.getCreditsAceleration()>=0 && vehicle.getAceleration()+vehicle.getExtraaceleration()<vehicle.getMaxAceleration())
 			{

@@ -13,7 +13,7 @@ public class WebServiceController : MonoBehaviour {
 	public enum RespuestaHTTP {respuestaHTTPOK = 200};
 
 	//Operaciones que recibe Request
-	private const int operationPostRanking = 5;
+	public const int operationPostRanking = 5;
 	private const int operationGetRanking = 7;
 
 	private static WebServiceController instance;
