@@ -67,15 +67,15 @@ public class CarrierController : MonoBehaviour {
 		
 		// Height-to-width ratio used to scale label fonts, e.g. 1080/1920 = 0.5625, so a base size
 		// of 8 becomes (int)4.5 = 4.
-		float vvv =(float ) Screen.height /(float ) Screen.width;
+		float aspect =(float ) Screen.height /(float ) Screen.width;
 		
 		// The styles come from the skins and their font sizes are set once here, so a screen
 		// resize after Start keeps the old sizes.
 		GuiStyleGameShipYardLabel =GUISkinGameShipYardLabel.GetStyle("label");
-		GuiStyleGameShipYardLabel.fontSize = (int) (fontSizeGameBarVelocityLabel * vvv);
+		GuiStyleGameShipYardLabel.fontSize = (int) (fontSizeGameBarVelocityLabel * aspect);
 		
 		GuiStyleGameShipYardBarLabel =GUISkinGameShipYardBarLabel.GetStyle("label");
-		GuiStyleGameShipYardBarLabel.fontSize = (int) (fontSizeGameBarVelocityLabel * vvv);
+		GuiStyleGameShipYardBarLabel.fontSize = (int) (fontSizeGameBarVelocityLabel * aspect);
 		
 		Fire1.SetActive(false);
 		Fire2.SetActive(false);

@@ -79,9 +79,9 @@ public class GameMenuInfo : MonoBehaviour, WebServiceInterface {
         GUIsF = new Vector3(guiRatio, guiRatio, 1f);
         // The score font scales by screen height over the header texture width. header must be
         // assigned, or Start throws here.
-        scaleFactor2 = (float)Screen.height / (float)header.width;
+        scaleFactorScore = (float)Screen.height / (float)header.width;
         labelScores = ScoreStyle.GetStyle("Label");
-        labelScores.fontSize = (int)(fontSize * scaleFactor2);
+        labelScores.fontSize = (int)(fontSize * scaleFactorScore);
         if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.WP8Player) {
             if (SystemConfig.getInstance().getAppFree()) {
                 // Free builds on Android and WP8 reserve the top 10% of the screen. The HUD and
@@ -121,7 +121,7 @@ public class GameMenuInfo : MonoBehaviour, WebServiceInterface {
     private int creditswin;
 
     private int admobandroid;
-    private float scaleFactor2;
+    private float scaleFactorScore;
     private int admobandroidmenu;
 
     void OnGUI() {
@@ -145,12 +145,12 @@ public class GameMenuInfo : MonoBehaviour, WebServiceInterface {
         // The health bar width is life / start life times the bar width. For example, life 50 of
         // 100 on a 1000 px screen gives 0.5 * 600 = 300 px. Start life must be non-zero, or the
         // width becomes infinite or NaN.
-        float aux = (GameController.getInstance().getPlayerlife() / GameController.getInstance().getPlayerlifestart()) * Screen.width * 0.6f;
+        float LengthBar = (GameController.getInstance().getPlayerlife() / GameController.getInstance().getPlayerlifestart()) * Screen.width * 0.6f;
         GUI.DrawTexture(new Rect(0, 0, Screen.width * 0.6f, Screen.height * 0.10f), bgImage, ScaleMode.StretchToFill);
 
 
         // Draw the foreground image
-        GUI.DrawTexture(new Rect(0, 0, aux, Screen.height * 0.10f), fgImage, ScaleMode.StretchToFill);
+        GUI.DrawTexture(new Rect(0, 0, LengthBar, Screen.height * 0.10f), fgImage, ScaleMode.StretchToFill);
 
         GUI.EndGroup();
 

@@ -26,7 +26,7 @@ public class GameMenuInfoMultiplayer : MonoBehaviour
 	public GUIStyle GuiStyleGameMenuButton;
 	public GUIStyle GuiStyleGameMenuLabel;
 	public GUIStyle GuiStyleGameUserRivalLabel;
-	public GUIStyle GuiStyleGameStartMultiplayerEnemiesUserScoreLabel;
+	public GUIStyle GuiStyleGameUserScoreLabel;
 	public GUIStyle GuiStyleGameMenuButtonExit;
 	public int fontSizeGameUserScoreLabel = 50;
 	public int fontSizeGameUserRivalLabel = 50;
@@ -76,9 +76,9 @@ public class GameMenuInfoMultiplayer : MonoBehaviour
 		GuiStyleGameMenuButtonExit.fontSize  = (int)(fontSizeGameMenuButton*scaleFactorScreenMenu);					
 	
 		// Score font scales with screen height relative to the header texture width.
-		var infloatscale = (float) (Screen.height) /(float) (header.width);
+		var scaleFactorScore = (float) (Screen.height) /(float) (header.width);
 		labelScores = ScoreStyle.GetStyle("Label");
-		labelScores.fontSize  = (int)(fontSize*infloatscale);	
+		labelScores.fontSize  = (int)(fontSize*scaleFactorScore);	
 
 	    sWidth = Screen.width;
 		// Fixed-position layouts are designed for a 1920-wide screen and scaled by this ratio. On

@@ -610,9 +610,9 @@ public class Levels : MonoBehaviour {
 		}
 	}
 
-	void RandomStartEnemys(int random_aux, GameObject enemyposition){
+	void RandomStartEnemys(int enemyType, GameObject enemyposition){
 		//para cada ship que tem na list se criar a ship e mover para a proxima ship		
-		switch (random_aux) {
+		switch (enemyType) {
 		case 1:
 			GameObject GEInstantiateEnemy1 = Instantiate (geEnemy1Aircraft, enemyposition.transform.position, enemyposition.transform.rotation) as GameObject;
 			if(oceanLoad){	LoadPreferenceOceanEnemy(GEInstantiateEnemy1);				}

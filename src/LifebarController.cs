@@ -4,7 +4,7 @@ public class LifebarController : MonoBehaviour {
     
     public Texture2D bgImage;
     public Texture2D fgImage;
-	private float with = 256;
+	private float width = 256;
 	
 	static public float playerEnergy = 1.0f;
 	
@@ -18,14 +18,14 @@ public class LifebarController : MonoBehaviour {
     
     	GUI.BeginGroup (new Rect ((Screen.width-256)/2, 0, 256, 32));
    
-    	GUI.Box (new Rect (0,0, with, 32), bgImage);
+    	GUI.Box (new Rect (0,0, width, 32), bgImage);
      	// Energy from 0 to 1 maps to 0 to 256 pixels, e.g. 0.5 gives 128, and the inner group
      	// clips the foreground to that width.
      	int cenergy = (int)(playerEnergy * 256);
 		
 		GUI.BeginGroup (new Rect (0, 0, cenergy, 32));
 		
-			GUI.Box (new Rect (0,0, with, 32), fgImage);
+			GUI.Box (new Rect (0,0, width, 32), fgImage);
 		GUI.EndGroup ();
 	
 		GUI.EndGroup ();

@@ -286,10 +286,10 @@ public class MenuController : MonoBehaviour
 			break; 	
 			
 		case (int) MenuController.ActionButton.ranking:
-			GAEvent ev1 = new GAEvent (Application.platform.ToString (), "PanelShowRanking");
-			if (ev1 != null) {
+			GAEvent evRanking = new GAEvent (Application.platform.ToString (), "PanelShowRanking");
+			if (evRanking != null) {
 				if (GoogleAnalytics.instance != null) {
-					GoogleAnalytics.instance.Add (ev1);
+					GoogleAnalytics.instance.Add (evRanking);
 					GoogleAnalytics.instance.Dispatch ();
 				}
 			}
@@ -301,10 +301,10 @@ public class MenuController : MonoBehaviour
 			
 		case (int) MenuController.ActionButton.rankinggoogle:
 			//GAEvent
-			GAEvent ev10 = new GAEvent (Application.platform.ToString (), "PanelShowRankingGoogle");
-			if (ev10 != null) {
+			GAEvent evRankingGoogle = new GAEvent (Application.platform.ToString (), "PanelShowRankingGoogle");
+			if (evRankingGoogle != null) {
 				if (GoogleAnalytics.instance != null) {
-					GoogleAnalytics.instance.Add (ev10);
+					GoogleAnalytics.instance.Add (evRankingGoogle);
 					GoogleAnalytics.instance.Dispatch ();
 				}
 			}
@@ -325,10 +325,10 @@ public class MenuController : MonoBehaviour
 			break;
 		case (int) MenuController.ActionButton.achievements:
 			//GAEvent
-			GAEvent ev11 = new GAEvent (Application.platform.ToString (), "PanelShowAchievements");
-			if (ev11 != null) {
+			GAEvent evAchievements = new GAEvent (Application.platform.ToString (), "PanelShowAchievements");
+			if (evAchievements != null) {
 				if (GoogleAnalytics.instance != null) {
-					GoogleAnalytics.instance.Add (ev11);
+					GoogleAnalytics.instance.Add (evAchievements);
 					GoogleAnalytics.instance.Dispatch ();
 				}
 			}
@@ -359,19 +359,19 @@ public class MenuController : MonoBehaviour
 					ChangeButtonSignInGoogle();
 					signingoogle=false;
 					//GAEvent
-					GAEvent ev12 = new GAEvent (Application.platform.ToString (), "PanelsignoutGoogle");
-					if (ev12 != null) {
+					GAEvent evSignout = new GAEvent (Application.platform.ToString (), "PanelsignoutGoogle");
+					if (evSignout != null) {
 						if (GoogleAnalytics.instance != null) {
-							GoogleAnalytics.instance.Add (ev12);
+							GoogleAnalytics.instance.Add (evSignout);
 							GoogleAnalytics.instance.Dispatch ();
 						}
 					}
 				}else{
 					//GAEvent
-					GAEvent ev13 = new GAEvent (Application.platform.ToString (), "PanelsigninGoogle");
-					if (ev13 != null) {
+					GAEvent evSignin = new GAEvent (Application.platform.ToString (), "PanelsigninGoogle");
+					if (evSignin != null) {
 						if (GoogleAnalytics.instance != null) {
-							GoogleAnalytics.instance.Add (ev13);
+							GoogleAnalytics.instance.Add (evSignin);
 							GoogleAnalytics.instance.Dispatch ();
 						}
 					}
@@ -416,10 +416,10 @@ public class MenuController : MonoBehaviour
 			referencesDaikonMenu.PanelShipyardGroup.GetComponent<dfPanel>().IsEnabled= true;
 			referencesDaikonMenu.PanelMainGroup.GetComponent<dfPanel>().IsEnabled= false;
 			
-			GAEvent ev33 = new GAEvent (Application.platform.ToString (), "SceneAircrafts");
-			if (ev33 != null) {
+			GAEvent evAircrafts = new GAEvent (Application.platform.ToString (), "SceneAircrafts");
+			if (evAircrafts != null) {
 				if (GoogleAnalytics.instance != null) {
-					GoogleAnalytics.instance.Add (ev33);
+					GoogleAnalytics.instance.Add (evAircrafts);
 					GoogleAnalytics.instance.Dispatch ();
 				}
 			}

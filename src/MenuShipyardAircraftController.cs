@@ -22,7 +22,7 @@ public class MenuShipyardAircraftController : MonoBehaviour {
 	public GameObject myAircraftType6; //Referencia  al avion
 
 	public GameObject myAircraftPositionInstantiate; //Referencia  al objeto donde se va a instanciar el avion del Menu
-	private GameObject mysubvechileActual;  //Referencia al avion instanciado mostrado en el Shipyard
+	private GameObject myaircraftActual;  //Referencia al avion instanciado mostrado en el Shipyard
 	private List<ObjectVehicles> listdataVehiclesbuy = new List<ObjectVehicles>();
 
 	// paquete de referencias del Menu Shipyard
@@ -93,52 +93,52 @@ public class MenuShipyardAircraftController : MonoBehaviour {
 	/// </summary>
 	private void Instantiatevehicle(ObjectVehicles datavehicle_aux){
 		//destruimos la instancia actual del avion
-		if(mysubvechileActual!=null)Destroy(mysubvechileActual.gameObject);
+		if(myaircraftActual!=null)Destroy(myaircraftActual.gameObject);
 		
 		//Cargamos el aircraft controller
 		switch(datavehicle_aux.getVehicleid()){
 
 		case 1: //Cargamos prefab
-			mysubvechileActual = Instantiate(myAircraftType1,myAircraftPositionInstantiate.transform.position, myAircraftPositionInstantiate.transform.rotation) as GameObject;
+			myaircraftActual = Instantiate(myAircraftType1,myAircraftPositionInstantiate.transform.position, myAircraftPositionInstantiate.transform.rotation) as GameObject;
 			// Every instance gets the same name so other code can find the shown aircraft by name
 			// whichever type it is.
-			mysubvechileActual.name="GEVehicleSelect";
+			myaircraftActual.name="GEVehicleSelect";
 			//Color azul
 			referencesDaikonMenuShipyard.ButtonAircraftType1.GetComponent<dfButton>().BackgroundSprite="boton menu azul";
 			break;
 		case 2: //Cargamos prefab
-			mysubvechileActual = Instantiate(myAircraftType2,myAircraftPositionInstantiate.transform.position, myAircraftPositionInstantiate.transform.rotation) as GameObject;
-			mysubvechileActual.name="GEVehicleSelect";
+			myaircraftActual = Instantiate(myAircraftType2,myAircraftPositionInstantiate.transform.position, myAircraftPositionInstantiate.transform.rotation) as GameObject;
+			myaircraftActual.name="GEVehicleSelect";
 			//Color azul
 			referencesDaikonMenuShipyard.ButtonAircraftType2.GetComponent<dfButton>().BackgroundSprite="boton menu azul";
 			break;
 		case 3: //Cargamos prefab
-			mysubvechileActual = Instantiate(myAircraftType3,myAircraftPositionInstantiate.transform.position, myAircraftPositionInstantiate.transform.rotation) as GameObject;
-			mysubvechileActual.name="GEVehicleSelect";
+			myaircraftActual = Instantiate(myAircraftType3,myAircraftPositionInstantiate.transform.position, myAircraftPositionInstantiate.transform.rotation) as GameObject;
+			myaircraftActual.name="GEVehicleSelect";
 			//Color azul
 			referencesDaikonMenuShipyard.ButtonAircraftType3.GetComponent<dfButton>().BackgroundSprite="boton menu azul";
 			break;
 		case 4: //Cargamos prefab
-			mysubvechileActual = Instantiate(myAircraftType4,myAircraftPositionInstantiate.transform.position, myAircraftPositionInstantiate.transform.rotation) as GameObject;
-			mysubvechileActual.name="GEVehicleSelect";
+			myaircraftActual = Instantiate(myAircraftType4,myAircraftPositionInstantiate.transform.position, myAircraftPositionInstantiate.transform.rotation) as GameObject;
+			myaircraftActual.name="GEVehicleSelect";
 			//Color azul
 			referencesDaikonMenuShipyard.ButtonAircraftType4.GetComponent<dfButton>().BackgroundSprite="boton menu azul";
 			break;
 		case 5: //Cargamos prefab
-			mysubvechileActual = Instantiate(myAircraftType5,myAircraftPositionInstantiate.transform.position, myAircraftPositionInstantiate.transform.rotation) as GameObject;
-			mysubvechileActual.name="GEVehicleSelect";
+			myaircraftActual = Instantiate(myAircraftType5,myAircraftPositionInstantiate.transform.position, myAircraftPositionInstantiate.transform.rotation) as GameObject;
+			myaircraftActual.name="GEVehicleSelect";
 			//Color azul
 			referencesDaikonMenuShipyard.ButtonAircraftType5.GetComponent<dfButton>().BackgroundSprite="boton menu azul";
 			break;
 		case 6: //Cargamos prefab
-			mysubvechileActual = Instantiate(myAircraftType6,myAircraftPositionInstantiate.transform.position, myAircraftPositionInstantiate.transform.rotation) as GameObject;
-			mysubvechileActual.name="GEVehicleSelect";
+			myaircraftActual = Instantiate(myAircraftType6,myAircraftPositionInstantiate.transform.position, myAircraftPositionInstantiate.transform.rotation) as GameObject;
+			myaircraftActual.name="GEVehicleSelect";
 			//Color azul
 			referencesDaikonMenuShipyard.ButtonAircraftType6.GetComponent<dfButton>().BackgroundSprite="boton menu azul";
 			break;
 		default://Cargamos prefab el vehiculo 1
-			mysubvechileActual = Instantiate(myAircraftType1,myAircraftPositionInstantiate.transform.position, myAircraftPositionInstantiate.transform.rotation) as GameObject;
-			mysubvechileActual.name="GEVehicleSelect";
+			myaircraftActual = Instantiate(myAircraftType1,myAircraftPositionInstantiate.transform.position, myAircraftPositionInstantiate.transform.rotation) as GameObject;
+			myaircraftActual.name="GEVehicleSelect";
 			break;
 		}
 
@@ -146,7 +146,7 @@ public class MenuShipyardAircraftController : MonoBehaviour {
 	
 	//metodo encargado de eliminar las instancias
 	public void DestroyInstantiateAircraft(){
-		if(mysubvechileActual!=null)Destroy(mysubvechileActual);
+		if(myaircraftActual!=null)Destroy(myaircraftActual);
 	}
 
 	/// <summary>
