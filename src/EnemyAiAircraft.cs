@@ -111,8 +111,8 @@ public class EnemyAiAircraft : MonoBehaviour
         }
         
         if(detectCollisionTerrain) {
-		    float distCollision = Time.time - startTimetoAvoidCollision;
-	        if(distCollision > maxTimeAvoidCollision) {
+		    float timeAvoidCollision = Time.time - startTimetoAvoidCollision;
+	        if(timeAvoidCollision > maxTimeAvoidCollision) {
 	        	detectCollisionTerrain = false;
 	    	}
         }
@@ -129,9 +129,9 @@ public class EnemyAiAircraft : MonoBehaviour
 		        }
 		        
 		        if(emergencyRotate) {
-		        	 float dist = Time.time - startTimetoRotate;
+		        	 float timeRotate = Time.time - startTimetoRotate;
 		        	 transform.Rotate(Vector3.right * Time.deltaTime);
-		        	 if(dist > maxTimetoRotate) {
+		        	 if(timeRotate > maxTimetoRotate) {
 		        	 	emergencyRotate = false;
 		        	 }
 		        }
@@ -249,15 +249,15 @@ public class EnemyAiAircraft : MonoBehaviour
 	 	// Hitting terrain or the player destroys a living plane at once (EnemyCrash). It gets no
 	 	// score and no kill counter; a wreck already falling stays until EnemyDestroy counts its kill.
 	 	if(c.gameObject.name.Equals("Terrain")) {
-			var bullet1 = Instantiate(GEUpwardExplosion, transform.position, transform.rotation) as GameObject;
+			var explosion = Instantiate(GEUpwardExplosion, transform.position, transform.rotation) as GameObject;
 		    // The explosion removes itself after 5 seconds.
-		    Destroy(bullet1.gameObject, 5f);
+		    Destroy(explosion.gameObject, 5f);
             if(!death) EnemyCrash();
 	 	}
 	 
 	 	if(c.gameObject.tag.Equals("Player") || c.gameObject.tag.Equals("PlayerAircraft")) {
-			var bullet1 = Instantiate(GEUpwardExplosion, transform.position, transform.rotation) as GameObject;
-		    Destroy(bullet1.gameObject, 5f);
+			var explosion = Instantiate(GEUpwardExplosion, transform.position, transform.rotation) as GameObject;
+		    Destroy(explosion.gameObject, 5f);
             if(!death) EnemyCrash();
         }
         

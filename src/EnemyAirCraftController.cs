@@ -25,8 +25,8 @@ public class EnemyAirCraftController : MonoBehaviour
 
     public float moveSpeedTakeOff = 20.0f;
 
-    private GameObject gtakeoffstart;
     private GameObject gtakeoffstartAir;
+    private GameObject gtakeoffstart;
     private GameObject gtakeofffinish;
 
     public GameObject gCarrierOrigin;
@@ -58,10 +58,10 @@ public class EnemyAirCraftController : MonoBehaviour
         if (gCarrierOrigin.transform.childCount > 0) {
             foreach (Transform child in gCarrierOrigin.transform) {
                 if (child.gameObject.name.Equals("takeoffstart")){
-                    gtakeoffstartAir = child.gameObject;
+                    gtakeoffstart = child.gameObject;
                 }
                 if (child.gameObject.name.Equals("takeoffstartAir")){
-                    gtakeoffstart = child.gameObject;
+                    gtakeoffstartAir = child.gameObject;
                 }
                 if (child.gameObject.name.Equals("takeofffinish")){
                     gtakeofffinish = child.gameObject;
@@ -197,9 +197,9 @@ public class EnemyAirCraftController : MonoBehaviour
             {
                 vlandfinish = true;
 
-                float distance3 = Vector3.Distance(transform.position, glandfinish.transform.position);
+                float distancelandfinish = Vector3.Distance(transform.position, glandfinish.transform.position);
 
-                if (distance3 > 2.0f)
+                if (distancelandfinish > 2.0f)
                 {
                     myTransform.rotation = Quaternion.Slerp(
                     myTransform.rotation,
@@ -224,7 +224,7 @@ public class EnemyAirCraftController : MonoBehaviour
 
     bool vtakeofffinish = false,vtakeoffstart = false;
 
-    float distancetakeoffstartair;
+    float distancetakeoffstart;
 
     /// <summary>
     /// Take-off follows the carrier waypoints in three stages. It steers to the first point until
@@ -237,21 +237,21 @@ public class EnemyAirCraftController : MonoBehaviour
         // The distance is only measured before the first stage latches. Once vtakeoffstart is set,
         // the stale value is never read again.
         if (!vtakeoffstart)
-        distancetakeoffstartair = Vector3.Distance (transform.position, gtakeoffstartAir.transform.position);
+        distancetakeoffstart = Vector3.Distance (transform.position, gtakeoffstart.transform.position);
         if (!vtakeoffstart){
             myTransform.rotation = Quaternion.Slerp(
 			myTransform.rotation,
-			Quaternion.LookRotation(gtakeoffstartAir.transform.position - myTransform.position),
+			Quaternion.LookRotation(gtakeoffstart.transform.position - myTransform.position),
 			rotationSpeed * Time.deltaTime);
                 myTransform.position += myTransform.forward * moveSpeedTakeOff * Time.deltaTime;
 
-        if (distancetakeoffstartair < 3.0f || vtakeoffstart)
+        if (distancetakeoffstart < 3.0f || vtakeoffstart)
         {
             vtakeoffstart = true;
 
             myTransform.rotation = Quaternion.Slerp(
 			myTransform.rotation,
-			Quaternion.LookRotation(gtakeoffstart.transform.position - myTransform.position),
+			Quaternion.LookRotation(gtakeoffstartAir.transform.position - myTransform.position),
 			rotationSpeed * Time.deltaTime);
             myTransform.position += myTransform.forward * moveSpeedTakeOff * Time.deltaTime;
 
@@ -259,14 +259,14 @@ public class EnemyAirCraftController : MonoBehaviour
         }
         else
         {
-            float distance = Vector3.Distance(transform.position, gtakeoffstart.transform.position);
+            float distance = Vector3.Distance(transform.position, gtakeoffstartAir.transform.position);
 
             if (!vtakeofffinish)
             {
 
                 myTransform.rotation = Quaternion.Slerp(
 			    myTransform.rotation,
-			    Quaternion.LookRotation(gtakeoffstart.transform.position - myTransform.position),
+			    Quaternion.LookRotation(gtakeoffstartAir.transform.position - myTransform.position),
 			    rotationSpeed * Time.deltaTime);
                 myTransform.position += myTransform.forward * moveSpeedTakeOff * Time.deltaTime;
             }
@@ -277,9 +277,9 @@ public class EnemyAirCraftController : MonoBehaviour
             {
                 vtakeofffinish = true;
 
-                float distance3 = Vector3.Distance(transform.position, gtakeofffinish.transform.position);
+                float distancetakeofffinish = Vector3.Distance(transform.position, gtakeofffinish.transform.position);
 
-                if (distance3 > 2.0f)
+                if (distancetakeofffinish > 2.0f)
                 {
                     myTransform.rotation = Quaternion.Slerp(
                     myTransform.rotation,
@@ -370,9 +370,9 @@ public class EnemyAirCraftController : MonoBehaviour
 						{
 							// Adding a Rigidbody with gravity makes the aircraft fall, and the
 							// water check in Update then spawns the splash.
-							Rigidbody rg_burger = gameObject.AddComponent<Rigidbody> ();
-							rg_burger.mass = 0.5f;
-							rg_burger.useGravity = true;
+							Rigidbody gameObjectsRigidBody = gameObject.AddComponent<Rigidbody> ();
+							gameObjectsRigidBody.mass = 0.5f;
+							gameObjectsRigidBody.useGravity = true;
 							StartCoroutine(EnemyDestroy(10));
 						}
 							death = true;
@@ -414,9 +414,9 @@ public class EnemyAirCraftController : MonoBehaviour
 
                 if (!death)
                 {
-                    Rigidbody rg_burger = gameObject.AddComponent<Rigidbody>();
-                    rg_burger.mass = 0.5f;
-                    rg_burger.useGravity = true;
+                    Rigidbody gameObjectsRigidBody = gameObject.AddComponent<Rigidbody>();
+                    gameObjectsRigidBody.mass = 0.5f;
+                    gameObjectsRigidBody.useGravity = true;
                         StartCoroutine(EnemyDestroy(10));
                 }
                 death = true;
@@ -477,12 +477,12 @@ public class EnemyAirCraftController : MonoBehaviour
 						if (enemylive <= 0) {
 					
 								if (!death) {
-                                        Rigidbody rg_burger = gameObject.AddComponent<Rigidbody>();
+                                        Rigidbody gameObjectsRigidBody = gameObject.AddComponent<Rigidbody>();
                                         // rigidbody refers to the component just added, so the
                                         // forward push of 1000 is applied to the falling body.
                                         rigidbody.AddForce(transform.forward * 1000);
-                                        rg_burger.mass = 0.5f;
-                                        rg_burger.useGravity = true;
+                                        gameObjectsRigidBody.mass = 0.5f;
+                                        gameObjectsRigidBody.useGravity = true;
                                         StartCoroutine(EnemyDestroy(10));
 								}
 								death = true;
@@ -506,10 +506,10 @@ public class EnemyAirCraftController : MonoBehaviour
 						}
 									if(enemylive <= 0){
 										if (!death) {
-                                            Rigidbody rg_burger = gameObject.AddComponent<Rigidbody>();
+                                            Rigidbody gameObjectsRigidBody = gameObject.AddComponent<Rigidbody>();
                                             rigidbody.AddForce(transform.forward * 1000);
-                                            rg_burger.mass = 0.5f;
-                                            rg_burger.useGravity = true;
+                                            gameObjectsRigidBody.mass = 0.5f;
+                                            gameObjectsRigidBody.useGravity = true;
 										    StartCoroutine(EnemyDestroy(10));
 										}
 									death = true;

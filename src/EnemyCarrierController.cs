@@ -29,9 +29,9 @@ public class EnemyCarrierController : MonoBehaviour {
 		gGameController = GameController.getInstance();
 		gGameMultiplayer = GameMultiplayer.getInstance();
 		enemylivestart = enemylive;
-		GameObject GameControllerAndroid = GameObject.Find ("GameCenterAndroid");
-		if(GameControllerAndroid!=null) {
-			callJava = GameControllerAndroid.GetComponent<CallJava>();
+		GameObject gameCenterAndroid = GameObject.Find ("GameCenterAndroid");
+		if(gameCenterAndroid!=null) {
+			callJava = gameCenterAndroid.GetComponent<CallJava>();
 		}
 	}
 

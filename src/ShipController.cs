@@ -51,13 +51,13 @@ public class ShipController : MonoBehaviour {
 	{
 		// Font sizes scale with height/width. At 1080x1920 the aspect is 0.5625, so a base size of
 		// 8 gives (int)4.5 = 4.
-		float ascpect = Screen.height / (float)Screen.width;
+		float aspect = Screen.height / (float)Screen.width;
 		
 		GuiStyleGameShipYardLabel = GUISkinGameShipYardLabel.GetStyle("label");
-		GuiStyleGameShipYardLabel.fontSize = (int)(fontSizeGameBarVelocityLabel * ascpect);
+		GuiStyleGameShipYardLabel.fontSize = (int)(fontSizeGameBarVelocityLabel * aspect);
 		
 		GuiStyleGameShipYardBarLabel = GUISkinGameShipYardBarLabel.GetStyle("label");
-		GuiStyleGameShipYardBarLabel.fontSize = (int)(fontSizeGameBarVelocityLabel * ascpect);
+		GuiStyleGameShipYardBarLabel.fontSize = (int)(fontSizeGameBarVelocityLabel * aspect);
 		
 		// Looks the joystick up by joystickID, so a scene without that object fails here.
 		GameObject mj=GameObject.Find(joystickID);
@@ -83,16 +83,16 @@ public class ShipController : MonoBehaviour {
 	}
 	void FixedUpdate()
 	{
-		float angleY = 0;
-		float angleX = 0;
-		float angleZ = 0;
+		float roll = 0;
+		float yaw = 0;
+		float pitch = 0;
 		Quaternion rotation = Quaternion.identity;
 		// The move values are reset every Update, so this rotation is identity unless keyboard yaw
 		// was set that frame.
-		angleY = moveroll * (Time.deltaTime * roteSpeed);
-		angleX = moveyaw * (Time.deltaTime * roteSpeed);
-		angleZ = movepitch * (Time.deltaTime * roteSpeed);
-		rotation.eulerAngles = new Vector3(-angleZ, angleX, -angleY);
+		roll = moveroll * (Time.deltaTime * roteSpeed);
+		yaw = moveyaw * (Time.deltaTime * roteSpeed);
+		pitch = movepitch * (Time.deltaTime * roteSpeed);
+		rotation.eulerAngles = new Vector3(-pitch, yaw, -roll);
 		rigidbody.rotation *= rotation;
 		
 		// The velocity is overwritten each physics step from Speed along forward, so impulses from
@@ -199,12 +199,12 @@ public class ShipController : MonoBehaviour {
 				if(directionVector.x>0.15 || directionVector.x < -0.15)
 				{
 					
-					Vector3 rotationSpeed = directionVector;
-					rotationSpeed.x *= this.rotationSpeed.x;
-					rotationSpeed *= Time.deltaTime;
+					Vector3 rotationVector = directionVector;
+					rotationVector.x *= rotationSpeed.x;
+					rotationVector *= Time.deltaTime;
 					// Touch steering rotates the transform directly in Update, while keyboard
 					// steering goes through moveyaw in FixedUpdate.
-					transform.Rotate(0, rotationSpeed.x, 0, Space.World);
+					transform.Rotate(0, rotationVector.x, 0, Space.World);
 				}
 				
 				if(directionVector.z!=0 || directionVector.x!=0 ){
