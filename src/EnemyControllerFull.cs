@@ -7,7 +7,7 @@ public class EnemyControllerFull : MonoBehaviour {
 	public GameObject Fire2;
 	public GameObject Fire3;
 	public GameObject Smoke;
-	int CountEnemyLives;
+	int CountEnemyHits;
 
 	public int StartEnemyLives = 3;
 
@@ -77,20 +77,19 @@ public class EnemyControllerFull : MonoBehaviour {
 		//Si te disparan 
 		if (c.gameObject.name == "Bullet(Clone)") { 
 			
-			// Counts bullet hits taken, not lives left. Hits one and two add 25 points each and
-			// hit three adds 50, so a kill is worth 100. Later hits match no branch and add
-			// nothing.
-			CountEnemyLives++;
+			// Hits one and two add 25 points each and hit three adds 50, so a kill is worth 100.
+			// Later hits match no branch and add nothing.
+			CountEnemyHits++;
 		
-			if(CountEnemyLives == 1) {
+			if(CountEnemyHits == 1) {
 				Fire1.SetActive(true);
 				GameController.getInstance().setScore(GameController.getInstance().getScore() + 25);
 			} 
-			if(CountEnemyLives == 2) {
+			if(CountEnemyHits == 2) {
 				Fire2.SetActive(true);
 				GameController.getInstance().setScore(GameController.getInstance().getScore() + 25);
 			} 
-			if(CountEnemyLives == 3) {
+			if(CountEnemyHits == 3) {
 				Smoke.SetActive(true);
 				Fire3.SetActive (true);
 				
