@@ -32,8 +32,8 @@ public class MenuNickNameController : MonoBehaviour, WebServiceInterface
 				geLoading.SetActive(true);
 				// Both buttons are hidden while the post is pending to avoid double sends; Request
 				// shows them again on failure.
-				dfButtonOk.GetComponent<dfButton>().IsVisible = false;
-				dfButtonLater.GetComponent<dfButton>().IsVisible = false;
+				dfButtonOk.IsVisible = false;
+				dfButtonLater.IsVisible = false;
 				GameDataCloud.getInstance().setName(textbox.Text);
 				WebServiceController.getInstance().sendPostRanking(this);
 			}else{
@@ -63,8 +63,8 @@ public class MenuNickNameController : MonoBehaviour, WebServiceInterface
 				return;
 			}else{
 				xPanelCreditsButtonClose.GetComponent<AlertController>().ShowAlert("Alert","Please, Check the internet connection, and Try again!");
-				dfButtonOk.GetComponent<dfButton>().IsVisible = true;
-				dfButtonLater.GetComponent<dfButton>().IsVisible = true;
+				dfButtonOk.IsVisible = true;
+				dfButtonLater.IsVisible = true;
 			}
 			break;
 		}		 
